@@ -25,7 +25,7 @@ namespace AC_PRO_MP.Tests
         private static string FindRoot()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "AC_PRO_MP.sln")))
+            while (!File.Exists(Path.Combine(dir.FullName, "AC_PRO_MP.slnx")))
             {
                 dir = dir.Parent;
             }
@@ -196,8 +196,9 @@ namespace AC_PRO_MP.Tests
     }
 
     /// <summary>
-    /// The trip-unit stand-in as a child process on 127.0.0.1:57349, loaded from a copy of
-    /// stubs/TripUnit/state.xml that a test may edit first.
+    /// The trip-unit stand-in as a child process on 127.0.0.1, port TRIPUNIT_PORT (default 57349,
+    /// the port the network connection uses), loaded from a copy of stubs/TripUnit/state.xml
+    /// that a test may edit first.
     /// </summary>
     sealed class TripUnit : IDisposable
     {
@@ -224,7 +225,7 @@ namespace AC_PRO_MP.Tests
             {
                 try
                 {
-                    using (new TcpClient("127.0.0.1", 57349))
+                    using (new TcpClient("127.0.0.1", Port))
                     {
                         return;
                     }
@@ -235,6 +236,11 @@ namespace AC_PRO_MP.Tests
                 }
             }
             throw new Exception("The trip-unit stand-in did not start");
+        }
+
+        public static int Port
+        {
+            get { return int.Parse(Environment.GetEnvironmentVariable("TRIPUNIT_PORT") ?? "57349"); }
         }
 
         public string Output
