@@ -12,12 +12,12 @@ namespace AC_PRO_MP.Tests
     /// </summary>
     public class DataTests
     {
-        private static string Text(frmMPAPP form, string control)
+        internal static string Text(frmMPAPP form, string control)
         {
             return Kit.Get<Control>(form, control).Text;
         }
 
-        private static string[] Texts(frmMPAPP form, params string[] controls)
+        internal static string[] Texts(frmMPAPP form, params string[] controls)
         {
             return controls.Select(c => Text(form, c)).ToArray();
         }
