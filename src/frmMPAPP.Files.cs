@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -102,9 +101,8 @@ namespace AC_PRO_MP
         }
 
         /// <summary>
-        /// Writes the trip history to tripHistFile: the counter of every trip kind with their
-        /// total, and the recorded trips (newest first, numbered as on the Trip History tab) with
-        /// the texts the tab shows. With no history read, the counters are all zero.
+        /// Writes the trip history to tripHistFile as the Trip History tab shows it: the counters
+        /// list with the total, and each recorded trip, shown in turn through the trip number.
         /// </summary>
         private void saveTripHistory()
         {
@@ -112,79 +110,36 @@ namespace AC_PRO_MP
             {
                 _logWriter.log(String.Format("Save Trip History To File \"{0}\"", tripHistFile));
 
-                TripHist trips = _tripHistory.Trips ?? new TripHist();
-                TripDescriptor[] tdarray = getTripDescriptors(trips);
-                uint totalTrips = getTotalTripsNum(trips);
-
                 XElement counters = new XElement("Counters");
-                foreach (TripDescriptor td in tdarray)
+                foreach (ListViewItem item in lstViewTrips.Items)
                 {
-                    // The digital instantaneous entries repeat the analog names with a counter of
-                    // 0 (their trips are counted in the analog entry), so each name is written once.
-                    if (counters.Elements("Counter").Any(c => (string)c.Attribute("Name") == td.Name))
-                    {
-                        continue;
-                    }
-                    counters.Add(new XElement("Counter",
-                        new XAttribute("Name", td.Name),
-                        new XAttribute("ShortName", td.ShortName),
-                        td.Counter));
+                    counters.Add(new XElement("Counter", new XAttribute("Name", item.Text), item.SubItems[1].Text));
                 }
-                counters.Add(new XElement("Total", totalTrips));
+                counters.Add(new XElement("Total", lblDTotalTripCount.Text));
 
                 XElement recorded = new XElement("Trips");
-                // As on the Trip History tab: trip number n is buffer index count - n, so buffer 0
-                // (the newest trip) has the highest number.
-                int count = (int)Math.Min(totalTrips, Math.Min(8, trips.NumBuffers));
-                for (int tripIndex = 0; tripIndex < count; tripIndex++)
+                decimal shown = numericUpDownTripNumber.Value;
+                for (decimal number = numericUpDownTripNumber.Maximum; number >= Math.Max(1, numericUpDownTripNumber.Minimum); number--)
                 {
-                    TripData tData = trips.TripBuf[tripIndex];
-                    bool vdm = (tData.TripStatus & 32) > 0;
-                    bool vok = ((tData.TripStatus & 16) > 0) && ((tData.TripStatus & 64) == 0);
-                    uint tripDisplayLimit = Convert.ToUInt32(tData.CTRating * .1);
-
-                    string tripName = "";
-                    foreach (TripDescriptor td in tdarray)
-                    {
-                        if ((byte)td.TripType == tData.TripType)
-                            tripName = td.Name;
-                    }
-
-                    DateTime tripTime = new DateTime(2000 + tData.Time.Year, tData.Time.Month, tData.Time.Day,
-                        tData.Time.Hour, tData.Time.Minute, tData.Time.Second);
-
-                    // Neutral and ground fault as displayNeutralOrGF shows them with each choice
-                    // of the Neutral / GF buttons.
-                    string neutral = (tData.In > tripDisplayLimit) ? tData.In.ToString() + "A" : "LOW";
-                    string groundFault = (tData.Igf != 0xFFFF) ?
-                        ((tData.TripType == 1 || tData.TripType == 2 || tData.TripType == 3 || tData.TripType == 4) ? "" :
-                        ((tData.Igf > tripDisplayLimit) ? tData.Igf.ToString() + "A" : "")) : "> 2xCT";
-
-                    // Breaker clearing time in tenths of a millisecond, as displayTripData shows it.
-                    string clearingTime = (tData.BCT != 0) ?
-                        ((tData.BCT < 0x270F) ? (Convert.ToSingle(tData.BCT) / 10f).ToString() + " ms" : "STUCK") : "n/a";
-
+                    // numericUpDownTripNumber_ValueChanged shows the trip in the labels.
+                    numericUpDownTripNumber.Value = number;
                     recorded.Add(new XElement("Trip",
-                        new XAttribute("Number", count - tripIndex),
-                        new XElement("Type", tripName),
-                        new XElement("Date", tripTime.ToString("MMM dd, yyyy")),
-                        new XElement("Time", tripTime.ToString("T")),
-                        new XElement("Ia", getPhaseCurrentText(tData.TripType, tData.Ia, tripDisplayLimit)),
-                        new XElement("Ib", getPhaseCurrentText(tData.TripType, tData.Ib, tripDisplayLimit)),
-                        new XElement("Ic", getPhaseCurrentText(tData.TripType, tData.Ic, tripDisplayLimit)),
-                        new XElement("In", neutral),
-                        new XElement("Igf", groundFault),
-                        new XElement("Vab", getPhaseVoltageText(tData.Vab, vdm, vok)),
-                        new XElement("Vbc", getPhaseVoltageText(tData.Vbc, vdm, vok)),
-                        new XElement("Vca", getPhaseVoltageText(tData.Vca, vdm, vok)),
-                        new XElement("ClearingTime", clearingTime)));
+                        new XAttribute("Number", number),
+                        new XElement("Type", lblDTripType.Text),
+                        new XElement("Date", lblDTripDate.Text),
+                        new XElement("Time", lblDTripTime.Text),
+                        new XElement("Ia", lblDPhaseA.Text),
+                        new XElement("Ib", lblDPhaseB.Text),
+                        new XElement("Ic", lblDPhaseC.Text),
+                        new XElement(radBtnNeutral.Checked ? "In" : "Igf", lblDNeutral.Text),
+                        new XElement("Vab", lblDPhaseVab.Text),
+                        new XElement("Vbc", lblDPhaseVbc.Text),
+                        new XElement("Vca", lblDPhaseVca.Text),
+                        new XElement("ClearingTime", lblDPhaseABrkrClrTime.Text)));
                 }
+                numericUpDownTripNumber.Value = shown;
 
-                XDocument wholeFile = new XDocument(
-                    new XElement("TripHistory",
-                        counters,
-                        recorded));
-                wholeFile.Save(tripHistFile);
+                new XDocument(new XElement("TripHistory", counters, recorded)).Save(tripHistFile);
 
                 showConnectionStatus();
 
