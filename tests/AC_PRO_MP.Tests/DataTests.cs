@@ -12,16 +12,6 @@ namespace AC_PRO_MP.Tests
     /// </summary>
     public class DataTests
     {
-        internal static string Text(frmMPAPP form, string control)
-        {
-            return Kit.Get<Control>(form, control).Text;
-        }
-
-        internal static string[] Texts(frmMPAPP form, params string[] controls)
-        {
-            return controls.Select(c => Text(form, c)).ToArray();
-        }
-
         private static int Count(TripUnit unit, string line)
         {
             return Regex.Matches(unit.Output, line).Count;
@@ -39,16 +29,16 @@ namespace AC_PRO_MP.Tests
                     using (TripUnit unit = new TripUnit())
                     {
                         Kit.Call(form, "connectToolStripMenuItem_Click", null, EventArgs.Empty);
-                        Assert.Equal("----", Text(form, "lblDWaveIa"));
+                        Assert.Equal("----", Kit.Text(form, "lblDWaveIa"));
 
                         Kit.Call(form, "btnGetCurrentSettings_Click", null, EventArgs.Empty);
 
-                        Assert.Equal(new[] { "M", "60", "800", "Magnetic", "" }, Texts(form, "txtSTR", "txtFreq", "txtCT", "txtBrkType", "txtVRP"));
+                        Assert.Equal(new[] { "M", "60", "800", "Magnetic", "" }, Kit.Texts(form, "txtSTR", "txtFreq", "txtCT", "txtBrkType", "txtVRP"));
                         Assert.Equal(new[] { "560", "40", "1400", "0.3", "3200", "1600" },
-                            Texts(form, "cBoxLTpickup", "cBoxLTdelay", "cBoxSTpickup", "cBoxSTdelay", "cBoxInstpickup", "cBoxQTinstpickup"));
+                            Kit.Texts(form, "cBoxLTpickup", "cBoxLTdelay", "cBoxSTpickup", "cBoxSTdelay", "cBoxInstpickup", "cBoxQTinstpickup"));
                         Assert.Equal(new[] { "Residual", "320", "0.2", "Residual", "200" },
-                            Texts(form, "cBoxGFType", "cBoxGFpickup", "cBoxGFdelay", "cBoxQTGFType", "cBoxQTGFpickup"));
-                        Assert.Equal(new[] { "Trip", "100", "448", "" }, Texts(form, "cBoxNPType", "numUpDownNPP", "cBoxIC1pickup", "cBoxIC2pickup"));
+                            Kit.Texts(form, "cBoxGFType", "cBoxGFpickup", "cBoxGFdelay", "cBoxQTGFType", "cBoxQTGFpickup"));
+                        Assert.Equal(new[] { "Trip", "100", "448", "" }, Kit.Texts(form, "cBoxNPType", "numUpDownNPP", "cBoxIC1pickup", "cBoxIC2pickup"));
                         Assert.Equal(new[] { true, false, true, true, false, true, true, false },
                             new[] { "ckBxInst", "ckBxSTI2T", "ckBxIC1", "ckBxFVLT", "ckBxFVI", "ckBxFVST", "ckBxNeutralOL", "ckBxIC2" }
                                 .Select(c => Kit.Get<CheckBox>(form, c).Checked));
@@ -71,9 +61,9 @@ namespace AC_PRO_MP.Tests
                     frmMPAPP form = Kit.Open();
                     string[] labels = { "lblDWaveIa", "lblDWaveIb", "lblDWaveIc", "lblDWaveIn", "lblDWaveVab", "lblDWaveVbc", "lblDWaveVca" };
                     string[] shown = { "400A", "390A", "410A", "", "480V", "480V", "480V" };
-                    Assert.Equal(shown, Texts(form, labels));
-                    Assert.Equal(DateTime.Now.ToString("MMM dd, yyyy"), Text(form, "lblDWaveDate"));
-                    Assert.InRange(DateTime.Now - DateTime.Parse(Text(form, "lblDWaveTime")), TimeSpan.Zero, TimeSpan.FromSeconds(10));
+                    Assert.Equal(shown, Kit.Texts(form, labels));
+                    Assert.Equal(DateTime.Now.ToString("MMM dd, yyyy"), Kit.Text(form, "lblDWaveDate"));
+                    Assert.InRange(DateTime.Now - DateTime.Parse(Kit.Text(form, "lblDWaveTime")), TimeSpan.Zero, TimeSpan.FromSeconds(10));
 
                     foreach (string label in labels.Concat(new[] { "lblDWaveDate", "lblDWaveTime" }))
                     {
@@ -81,9 +71,9 @@ namespace AC_PRO_MP.Tests
                     }
                     Kit.Call(form, "btnRefresh_Click", null, EventArgs.Empty);
 
-                    Assert.Equal(shown, Texts(form, labels));
-                    Assert.Equal(DateTime.Now.ToString("MMM dd, yyyy"), Text(form, "lblDWaveDate"));
-                    Assert.NotEqual("-", Text(form, "lblDWaveTime"));
+                    Assert.Equal(shown, Kit.Texts(form, labels));
+                    Assert.Equal(DateTime.Now.ToString("MMM dd, yyyy"), Kit.Text(form, "lblDWaveDate"));
+                    Assert.NotEqual("-", Kit.Text(form, "lblDWaveTime"));
                     Assert.Equal(8, Count(unit, "MSG_TYPE_GET_SAMPLES_RMS seq"));
                     form.Close();
                 }
@@ -106,7 +96,7 @@ namespace AC_PRO_MP.Tests
                     frmMPAPP form = Kit.Open();
                     Assert.Equal(new[] { "Long Time|1", "Short Time|1" }, Kit.Get<ListView>(form, "lstViewTrips").Items.Cast<ListViewItem>()
                         .Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text));
-                    Assert.Equal("2", Text(form, "lblDTotalTripCount"));
+                    Assert.Equal("2", Kit.Text(form, "lblDTotalTripCount"));
 
                     string[] trip = { "lblDTripType", "lblDTripDate", "lblDTripTime", "lblDPhaseA", "lblDPhaseB", "lblDPhaseC",
                         "lblDPhaseVab", "lblDPhaseVbc", "lblDPhaseVca", "lblDPhaseABrkrClrTime", "lblDNeutral" };
@@ -116,16 +106,16 @@ namespace AC_PRO_MP.Tests
                     // The highest trip number is the newest trip, the first buffer.
                     Assert.Equal(2, number.Value);
                     Assert.Equal(new[] { "Short Time", "Mar 14, 2026", new DateTime(2026, 3, 14, 9, 26, 53).ToString("T"),
-                        "4200A", "4150A", "4300A", "470V", "472V", "469V", "12.5 ms", "120A" }, Texts(form, trip));
+                        "4200A", "4150A", "4300A", "470V", "472V", "469V", "12.5 ms", "120A" }, Kit.Texts(form, trip));
                     Kit.Get<RadioButton>(form, "radBtnGF").Checked = true;
-                    Assert.Equal("150A", Text(form, "lblDNeutral"));
+                    Assert.Equal("150A", Kit.Text(form, "lblDNeutral"));
                     Assert.Equal(14, samples[1, 0].Time.Day);
 
                     number.Value = 1;
                     Assert.Equal(new[] { "Long Time", "Jan 20, 2026", new DateTime(2026, 1, 20, 16, 5, 12).ToString("T"),
-                        "720A", "690A", "705A", "478V", "479V", "477V", "25 ms", "" }, Texts(form, trip));
+                        "720A", "690A", "705A", "478V", "479V", "477V", "25 ms", "" }, Kit.Texts(form, trip));
                     Kit.Get<RadioButton>(form, "radBtnNeutral").Checked = true;
-                    Assert.Equal("LOW", Text(form, "lblDNeutral"));
+                    Assert.Equal("LOW", Kit.Text(form, "lblDNeutral"));
                     Assert.Equal(20, samples[2, 0].Time.Day);
                     Assert.Empty(dialogs.Messages);
                     form.Close();
@@ -148,8 +138,8 @@ namespace AC_PRO_MP.Tests
                 {
                     frmMPAPP form = Kit.Open();
                     Assert.Empty(Kit.Get<ListView>(form, "lstViewTrips").Items);
-                    Assert.Equal("0", Text(form, "lblDTotalTripCount"));
-                    Assert.All(Texts(form, "lblDTripType", "lblDTripDate", "lblDTripTime", "lblDPhaseA", "lblDPhaseVab",
+                    Assert.Equal("0", Kit.Text(form, "lblDTotalTripCount"));
+                    Assert.All(Kit.Texts(form, "lblDTripType", "lblDTripDate", "lblDTripTime", "lblDPhaseA", "lblDPhaseVab",
                         "lblDPhaseABrkrClrTime", "lblDNeutral"), Assert.Empty);
                     Assert.Equal(0, Count(unit, "MSG_TYPE_GET_SAMPLES seq"));
                     form.Close();
@@ -194,7 +184,7 @@ namespace AC_PRO_MP.Tests
                     Kit.Get<NumericUpDown>(form, "numericUpDownTripNumber").Value = 1;
 
                     Assert.Contains(dialogs.Messages, m => m.StartsWith("Internal Error"));
-                    Assert.Equal("Long Time", Text(form, "lblDTripType"));
+                    Assert.Equal("Long Time", Kit.Text(form, "lblDTripType"));
                     form.Close();
                 }
             });

@@ -90,7 +90,7 @@ namespace AC_PRO_MP.Tests
                             Kit.Call(form, "networkConnectToolStripMenuItem_Click", null, EventArgs.Empty);
                             Assert.Contains("No device detected", LogFile.Since(logStart));
                             Assert.StartsWith("No Trip Unit detected", Assert.Single(dialogs.Messages));
-                            Assert.Equal("Not connected to Trip Unit", Text(form, "toolStripStatusLabelConnected"));
+                            Assert.Equal("Not connected to Trip Unit", Kit.Text(form, "toolStripStatusLabelConnected"));
 
                             address = "127.0.0.1";
                             dialogs.Messages.Clear();
@@ -109,7 +109,7 @@ namespace AC_PRO_MP.Tests
                         }
                         Assert.Single(dialogs.Messages);
                         Assert.Equal(CONNECTION_TYPE.NONE, Kit.Get<CONNECTION_TYPE>(form, "_connection"));
-                        Assert.Equal("Not connected to Trip Unit", Text(form, "toolStripStatusLabelConnected"));
+                        Assert.Equal("Not connected to Trip Unit", Kit.Text(form, "toolStripStatusLabelConnected"));
                     }
                     finally
                     {
@@ -145,14 +145,14 @@ namespace AC_PRO_MP.Tests
                         }
                         Assert.True(line.Success, unit.Output);
                         Assert.Equal(new[] { line.Groups[1].Value, line.Groups[2].Value, line.Groups[3].Value, line.Groups[4].Value + "V" },
-                            new[] { "segIa", "segIb", "segIc", "segVab" }.Select(f => Text(form, f)));
+                            new[] { "segIa", "segIb", "segIc", "segVab" }.Select(f => Kit.Text(form, f)));
                         Assert.True(timer2.Enabled);
                     }
 
                     dialogs.Messages.Clear();
                     Kit.Call(form, "timer2_Tick", null, EventArgs.Empty);
                     Assert.Single(dialogs.Messages);
-                    Assert.Equal("Not connected to Trip Unit", Text(form, "toolStripStatusLabelConnected"));
+                    Assert.Equal("Not connected to Trip Unit", Kit.Text(form, "toolStripStatusLabelConnected"));
                     Assert.False(timer2.Enabled);
                     form.Close();
                 }
@@ -162,14 +162,8 @@ namespace AC_PRO_MP.Tests
         private static void AssertShows(frmMPAPP form, string revision, string serial, string name, string commissioned, params string[] alarms)
         {
             Assert.Equal(new[] { "Connected to Trip Unit", revision, serial, name, commissioned },
-                new[] { "toolStripStatusLabelConnected", "lblDFrmHrdRev", "lblSerialNumberSet", "lblDBrkrName", "toolStripStatusLabelCommissioned" }.Select(f => Text(form, f)));
+                new[] { "toolStripStatusLabelConnected", "lblDFrmHrdRev", "lblSerialNumberSet", "lblDBrkrName", "toolStripStatusLabelCommissioned" }.Select(f => Kit.Text(form, f)));
             Assert.Equal(alarms, Kit.Get<ListView>(form, "lstViewAlarms").Items.Cast<ListViewItem>().Select(i => i.Text));
-        }
-
-        private static string Text(frmMPAPP form, string field)
-        {
-            object item = Kit.Get<object>(form, field);
-            return (item is Control) ? ((Control)item).Text : ((ToolStripItem)item).Text;
         }
     }
 }

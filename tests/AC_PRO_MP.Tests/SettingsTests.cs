@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using static AC_PRO_MP.Tests.DataTests;
 
 namespace AC_PRO_MP.Tests
 {
@@ -13,7 +12,7 @@ namespace AC_PRO_MP.Tests
     {
         private static string Status(frmMPAPP form)
         {
-            return Kit.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelSettingsChanged").Text;
+            return Kit.Text(form, "toolStripStatusLabelSettingsChanged");
         }
 
         private static string[] Items(frmMPAPP form, string comboBox)
@@ -61,26 +60,26 @@ namespace AC_PRO_MP.Tests
                     Assert.Equal(new[] { "960", "1280", "1600", "1920", "2560", "3200", "3840", "4480", "5120", "5760", "6400" }, Items(form, "cBoxSTpickup"));
                     Assert.Equal(new[] { "320", "384", "448", "512", "576", "640" }, Items(form, "cBoxIC1pickup"));
                     Assert.Equal(Items(form, "cBoxIC1pickup"), Items(form, "cBoxIC2pickup"));
-                    Assert.Equal(new[] { "960", "320", "", "640", "960" }, Texts(form, "cBoxSTpickup", "cBoxIC1pickup", "cBoxIC2pickup", "txtNPLT", "txtNPST"));
+                    Assert.Equal(new[] { "960", "320", "", "640", "960" }, Kit.Texts(form, "cBoxSTpickup", "cBoxIC1pickup", "cBoxIC2pickup", "txtNPLT", "txtNPST"));
                     Assert.Equal(50, Kit.Get<NumericUpDown>(form, "numUpDownNPP").Minimum);
 
                     Edit(form, () => Kit.Get<CheckBox>(form, "ckBxSTI2T").Checked = true);
                     Assert.Equal(new[] { "0.2", "0.3", "0.4" }, Items(form, "cBoxSTdelay"));
-                    Assert.Equal("0.2", Text(form, "cBoxSTdelay"));
+                    Assert.Equal("0.2", Kit.Text(form, "cBoxSTdelay"));
 
                     ComboBox qtInst = Kit.Get<ComboBox>(form, "cBoxQTinstpickup");
                     qtInst.SelectedIndex = qtInst.FindStringExact("2000");
                     Edit(form, () => Kit.Get<ComboBox>(form, "cBoxInstpickup").SelectedIndex = 1);
-                    Assert.Equal(new[] { "2400", "1600", "2400" }, Texts(form, "cBoxInstpickup", "cBoxQTinstpickup", "txtNPInst"));
+                    Assert.Equal(new[] { "2400", "1600", "2400" }, Kit.Texts(form, "cBoxInstpickup", "cBoxQTinstpickup", "txtNPInst"));
                     Edit(form, () => Kit.Get<CheckBox>(form, "ckBxInst").Checked = false);
                     Assert.False(Kit.Get<ComboBox>(form, "cBoxInstpickup").Enabled);
                     Assert.False(Kit.Get<CheckBox>(form, "ckBxFVI").Enabled);
-                    Assert.Equal(new[] { "", "" }, Texts(form, "cBoxInstpickup", "txtNPInst"));
+                    Assert.Equal(new[] { "", "" }, Kit.Texts(form, "cBoxInstpickup", "txtNPInst"));
 
                     Edit(form, () => Kit.Get<CheckBox>(form, "ckBxIC2").Checked = true);
                     Edit(form, () => Kit.Get<CheckBox>(form, "ckBxIC1").Checked = false);
                     Assert.Equal(new[] { false, true }, new[] { "cBoxIC1pickup", "cBoxIC2pickup" }.Select(c => Kit.Get<ComboBox>(form, c).Enabled));
-                    Assert.Equal(new[] { "", "320" }, Texts(form, "cBoxIC1pickup", "cBoxIC2pickup"));
+                    Assert.Equal(new[] { "", "320" }, Kit.Texts(form, "cBoxIC1pickup", "cBoxIC2pickup"));
                     form.Close();
                 }
             });
@@ -101,11 +100,11 @@ namespace AC_PRO_MP.Tests
 
                     Edit(form, () => np.SelectedIndex = 0);
                     Assert.False(Kit.Get<NumericUpDown>(form, "numUpDownNPP").Enabled);
-                    Assert.Equal(new[] { "", "", "" }, Texts(form, "txtNPLT", "txtNPST", "txtNPInst"));
+                    Assert.Equal(new[] { "", "", "" }, Kit.Texts(form, "txtNPLT", "txtNPST", "txtNPInst"));
 
                     // Inverse GF: QT GF offers only the inverse type, and neutral protection is off.
                     Edit(form, () => gf.SelectedIndex = 2);
-                    Assert.Equal(new[] { "160", "0.2", "Disabled", "" }, Texts(form, "cBoxGFpickup", "cBoxGFdelay", "cBoxQTGFType", "cBoxQTGFpickup"));
+                    Assert.Equal(new[] { "160", "0.2", "Disabled", "" }, Kit.Texts(form, "cBoxGFpickup", "cBoxGFdelay", "cBoxQTGFType", "cBoxQTGFpickup"));
                     Assert.Equal(new[] { "Disabled", "Inverse" }, Items(form, "cBoxQTGFType"));
                     Assert.False(np.Enabled);
 
@@ -115,7 +114,7 @@ namespace AC_PRO_MP.Tests
                     Assert.Equal(new[] { "Disabled", "Residual", "Inverse" }, Items(form, "cBoxQTGFType"));
 
                     Edit(form, () => qtGF.SelectedIndex = 2);
-                    Assert.Equal("80", Text(form, "cBoxQTGFpickup"));
+                    Assert.Equal("80", Kit.Text(form, "cBoxQTGFpickup"));
                     Assert.True(Kit.Get<CheckBox>(form, "ckBxFVQTGF").Enabled);
                     Assert.False(np.Enabled);
                     form.Close();
@@ -139,7 +138,7 @@ namespace AC_PRO_MP.Tests
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
                     answer = f => Click(f, "buttonOK");
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { "800", "60" }, Texts(form, "txtCT", "txtFreq"));
+                    Assert.Equal(new[] { "800", "60" }, Kit.Texts(form, "txtCT", "txtFreq"));
                     Assert.Equal("Settings Not Changed", Status(form));
 
                     answer = f =>
@@ -149,7 +148,7 @@ namespace AC_PRO_MP.Tests
                         Click(f, "buttonOK");
                     };
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { "1000", "50" }, Texts(form, "txtCT", "txtFreq"));
+                    Assert.Equal(new[] { "1000", "50" }, Kit.Texts(form, "txtCT", "txtFreq"));
                     Assert.Equal(new[] { "400", "500", "600", "700", "800", "900", "1000" }, Items(form, "cBoxLTpickup"));
                     Assert.Equal("Settings Changed", Status(form));
                     Assert.Empty(dialogs.Messages);
@@ -210,8 +209,8 @@ namespace AC_PRO_MP.Tests
 
                     lt.SelectedIndex = 0;
                     Kit.Call(form, "btnGetCurrentSettings_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { "640", "960" }, Texts(form, "cBoxLTpickup", "cBoxSTpickup"));
-                    Assert.Empty(dialogs.Messages.Where(m => m != Kit.Get<string>(form, "APPLY_QUESTION")));
+                    Assert.Equal(new[] { "640", "960" }, Kit.Texts(form, "cBoxLTpickup", "cBoxSTpickup"));
+                    Assert.All(dialogs.Messages, m => Assert.Equal(Kit.Get<string>(form, "APPLY_QUESTION"), m));
                     form.Close();
                 }
             });
@@ -262,7 +261,7 @@ namespace AC_PRO_MP.Tests
                 {
                     frmMPAPP form = Kit.Open();
                     AnswerApply(dialogs, form, () => "1234", DialogResult.Yes);
-                    Assert.Equal("50", Text(form, "txtFreq"));
+                    Assert.Equal("50", Kit.Text(form, "txtFreq"));
 
                     Kit.Call(form, "btnSendSettings_Click", null, EventArgs.Empty);
                     Assert.Contains(dialogs.Messages, m => m.StartsWith("Trip unit is factory-configured for 60Hz only"));

@@ -80,6 +80,20 @@ namespace AC_PRO_MP.Tests
         }
 
         /// <summary>
+        /// The text of a control or tool strip item of the form.
+        /// </summary>
+        public static string Text(Form form, string field)
+        {
+            object item = Get<object>(form, field);
+            return (item is Control) ? ((Control)item).Text : ((ToolStripItem)item).Text;
+        }
+
+        public static string[] Texts(Form form, params string[] fields)
+        {
+            return fields.Select(f => Text(form, f)).ToArray();
+        }
+
+        /// <summary>
         /// The main window as Program creates it, shown, with its start-up connection attempt done.
         /// </summary>
         public static frmMPAPP Open()
