@@ -106,7 +106,7 @@ namespace AC_PRO_MP
         }
 
         /// <summary>
-        /// The firmware revision in the box.
+        /// The firmware revision in the box; text that is not a.b.c.d keeps the revision given.
         /// </summary>
         public SwVer FrmRev
         {
@@ -145,16 +145,6 @@ namespace AC_PRO_MP
         private void sysSettingChanged(object sender, EventArgs e)
         {
             showVirtPlug();
-        }
-
-        private void buttonOK_Click(object sender, EventArgs e)
-        {
-            SwVer revision;
-            if (!parseRevision(txtFrmRev.Text, out revision))
-            {
-                MessageBox.Show("Enter the firmware revision as four numbers: a.b.c.d", "InfoPro-MP-II", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.DialogResult = DialogResult.None;
-            }
         }
 
         private void InitializeComponent()
@@ -237,7 +227,6 @@ namespace AC_PRO_MP
             this.buttonOK.TabIndex = 6;
             this.buttonOK.Text = "OK";
             this.buttonOK.DialogResult = DialogResult.OK;
-            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
 
             this.buttonCancel.Location = new Point(175, 200);
             this.buttonCancel.Size = new Size(75, 23);
