@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
 
 namespace AC_PRO_MP
@@ -92,7 +91,7 @@ namespace AC_PRO_MP
 
         public byte[] getNetworkName()
         {
-            return toBytes32(textBoxNetworkName.Text);
+            return MsgHdr.Text(textBoxNetworkName.Text, 32);
         }
 
         public byte getSecurityType()
@@ -107,21 +106,12 @@ namespace AC_PRO_MP
 
         public byte[] getPassword()
         {
-            return toBytes32(textBoxPassword.Text);
+            return MsgHdr.Text(textBoxPassword.Text, 32);
         }
 
         public byte getSaveSettings()
         {
             return (byte)(checkBoxSave.Checked ? 1 : 0);
-        }
-
-        // ASCII, zero-padded (or cut) to exactly 32 bytes.
-        private static byte[] toBytes32(string text)
-        {
-            byte[] result = new byte[32];
-            byte[] ascii = Encoding.ASCII.GetBytes(text);
-            Array.Copy(ascii, result, Math.Min(ascii.Length, result.Length));
-            return result;
         }
 
         private static string addressToString(uint address)

@@ -32,11 +32,17 @@ namespace AC_PRO_MP
             Src = (byte)GLOBALS.MSG_ADDRESS.MSG_ADDRESS_PC;
         }
 
+        /// <summary>
+        /// The size of a message of this type less its header: its Hdr.Length.
+        /// </summary>
         public static ushort BodySize(System.Type type)
         {
             return (ushort)(Marshal.SizeOf(type) - Marshal.SizeOf(typeof(MsgHdr)));
         }
 
+        /// <summary>
+        /// A fixed-size text field: ASCII, cut or padded with zeros to size bytes.
+        /// </summary>
         public static byte[] Text(string text, int size)
         {
             byte[] bytes = new byte[size];
