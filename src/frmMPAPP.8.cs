@@ -41,6 +41,26 @@ namespace AC_PRO_MP
 
         private void displayAlarms(FVAlarms alarms)
         {
+            // The rows added last time carry the alarms as their Tag; the status rows of
+            // processStatus carry none and stay.
+            for (int i = lstViewAlarms.Items.Count - 1; i >= 0; i--)
+            {
+                if (lstViewAlarms.Items[i].Tag != null)
+                {
+                    lstViewAlarms.Items.RemoveAt(i);
+                }
+            }
+
+            // One red row for each set trip relay bit, named as its check box on the Settings
+            // tab: LT 1, ST 2, I 4, GF 8, QTI 16, QT GF 32, OT 64, SB 128, NOL 256.
+            CheckBox[] relays = { ckBxFVLT, ckBxFVST, ckBxFVI, ckBxFVGF, ckBxQTI, ckBxFVQTGF, ckbxFVOT, ckbxFVSB, ckBxFVNOL };
+            for (int i = 0; i < relays.Length; i++)
+            {
+                if ((alarms.Flags & (0x01 << i)) != 0)
+                {
+                    lstViewAlarms.Items.Add(new ListViewItem(relays[i].Text) { ForeColor = Color.Red, Tag = alarms });
+                }
+            }
         }
 
         private void processStatus(StatusTU status)

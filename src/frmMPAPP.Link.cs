@@ -68,8 +68,9 @@ namespace AC_PRO_MP
                     if (_connection != CONNECTION_TYPE.NONE)
                     {
                         displayReadings(d.Measures);
-                        displayAlarms(d.RelAlarms);
+                        // processStatus may rebuild the list, so the alarm rows are added after it.
                         processStatus(d.StatTU);
+                        displayAlarms(d.RelAlarms);
                         _dynamics = d;
                         timer2.Enabled = true;
                     }

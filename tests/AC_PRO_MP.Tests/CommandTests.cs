@@ -102,25 +102,38 @@ namespace AC_PRO_MP.Tests
         }
 
         [Fact]
-        public void EnergyResetReadsZeroAndAlarmsResetClearsTheAlarms()
+        public void EnergyResetReadsZeroAndAlarmsResetClearsTheAlarmRowsAndKeepsTheStatusRows()
         {
             Kit.Sta(() =>
             {
-                using (new Dialogs())
-                using (TripUnit unit = new TripUnit())
+                using (Dialogs dialogs = new Dialogs())
+                using (TripUnit unit = new TripUnit(root => root.Element("Alarms").Value = "0x00000102"))
                 {
                     frmMPAPP form = Kit.Open();
                     Assert.Equal("12345", Kit.Get<TextBox>(form, "segEnergyReal").Text);
                     Kit.Call(form, "btnRstEnergy_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "0", "0" }, new[] { Kit.Get<TextBox>(form, "segEnergyReal").Text, Kit.Get<TextBox>(form, "segEnergyAppar").Text });
 
-                    Assert.Equal(1u, Kit.Get<Dynamics>(form, "_dynamics").RelAlarms.Flags);
+                    string[] status = { "Breaker Closed", "Quick-Trip On", "Voltage Measured" };
+                    string[] alarms = status.Concat(new[] { "ST Trip", "Neutral Trip" }).ToArray();
+                    Kit.Call(form, "btnGetCurrentSettings_Click", null, EventArgs.Empty);
+                    Assert.Equal(alarms, Rows(form));
+                    dialogs.Answer = text => DialogResult.Cancel;
                     Kit.Call(form, "btnRstAlarms_Click", null, EventArgs.Empty);
-                    Assert.Single(unit.Lines("alarm flags 0x00000001 -> 0"));
-                    Assert.Equal(0u, Kit.Get<Dynamics>(form, "_dynamics").RelAlarms.Flags);
+                    Assert.Equal(alarms, Rows(form));
+
+                    dialogs.Answer = text => DialogResult.None;
+                    Kit.Call(form, "btnRstAlarms_Click", null, EventArgs.Empty);
+                    Assert.Single(unit.Lines("alarm flags 0x00000102 -> 0"));
+                    Assert.Equal(status, Rows(form));
                     form.Close();
                 }
             });
+        }
+
+        private static string[] Rows(frmMPAPP form)
+        {
+            return Kit.Get<ListView>(form, "lstViewAlarms").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
         }
 
         [Fact]

@@ -24,8 +24,8 @@ namespace AC_PRO_MP.Tests
                     try
                     {
                         // state.xml: status 0x000E2400, commissioned, breaker closed, quick-trip on,
-                        // voltage measured.
-                        AssertShows(form, "3.1.0.0", "1234567", "Main Feeder 1", "Unit commissioned", "Breaker Closed", "Quick-Trip On", "Voltage Measured");
+                        // voltage measured; alarm flags 0x1, the LT trip.
+                        AssertShows(form, "3.1.0.0", "1234567", "Main Feeder 1", "Unit commissioned", "Breaker Closed", "Quick-Trip On", "Voltage Measured", "LT Trip");
                         Assert.Empty(dialogs.Messages);
                     }
                     finally
@@ -133,6 +133,10 @@ namespace AC_PRO_MP.Tests
                         form = Kit.Open();
                         timer2 = Kit.Get<System.Windows.Forms.Timer>(form, "timer2");
                         timer2.Enabled = false;
+                        // A stored status word other than the unit's makes processStatus rebuild the list.
+                        Dynamics stored = Kit.Get<Dynamics>(form, "_dynamics");
+                        stored.StatTU.Status ^= 0x1000000;
+                        Kit.Set(form, "_dynamics", stored);
                         ushort seq = Kit.Get<ushort>(form, "_msgSeq");
                         Kit.Call(form, "timer2_Tick", null, EventArgs.Empty);
 
@@ -146,6 +150,7 @@ namespace AC_PRO_MP.Tests
                         Assert.True(line.Success, unit.Output);
                         Assert.Equal(new[] { line.Groups[1].Value, line.Groups[2].Value, line.Groups[3].Value, line.Groups[4].Value + "V" },
                             new[] { "segIa", "segIb", "segIc", "segVab" }.Select(f => Kit.Text(form, f)));
+                        Assert.Equal("LT Trip", Kit.Get<ListView>(form, "lstViewAlarms").Items.Cast<ListViewItem>().Last().Text);
                         Assert.True(timer2.Enabled);
                     }
 
