@@ -1,26 +1,19 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AC_PRO;
 
 namespace AC_PRO_MP
 {
     /// <summary>
-    /// Uploads a firmware image to the trip unit over its own USB link: FW_START with the image
-    /// length and checksum, the image in FW_BLOCK messages, then FW_END, each acknowledged. OK
-    /// means the unit accepted the image; on any failure the dialog stays open.
+    /// Uploads a firmware image to the trip unit over the main window's link: FW_START with the
+    /// image length and checksum, the image in FW_BLOCK messages, then FW_END, each acknowledged.
+    /// OK means the unit accepted the image; on any failure the dialog stays open.
     /// </summary>
     public class frmFirmware : Form
     {
-        // The start may wait for the unit to prepare its flash and the end for it to check the
-        // image; a block is acknowledged at once.
-        private const int BLOCK_TIMEOUT = 2000;
-        private const int START_END_TIMEOUT = 10000;
-
         private frmMPAPP _main;
-        private ushort _msgSeq = 0;
 
         private Label labelFile;
         private TextBox textBoxFile;
@@ -52,7 +45,6 @@ namespace AC_PRO_MP
                 return;
             }
 
-            CommIntf link = null;
             try
             {
                 byte[] image = File.ReadAllBytes(textBoxFile.Text);
@@ -68,39 +60,18 @@ namespace AC_PRO_MP
                 progressBar.Maximum = blocks + 2;
                 showProgress(0);
 
-                link = new CommIntf(dataReceived, portError);
-                string port = link.findFTDIPort("AC-PRO-MP-II");
-                if (port == null)
-                {
-                    throw new Exception("The FTDI drivers are not installed!");
-                }
-                if (port == string.Empty)
-                {
-                    throw new Exception("No Trip Unit detected.\rConnect your trip unit.");
-                }
-                link.init(port);
-                link.open(19200);
-
                 ushort imageChecksum = Support.getChecksum(ref image, 0, image.Length);
-                sendMsg(link, new MsgFwStart(new MsgHdr((byte)MsgDescr.FW_START, 0), (uint)image.Length, imageChecksum));
-                checkACK(link, (ushort)(_msgSeq - 1), START_END_TIMEOUT);
-                showProgress(1);
+                send(new MsgFwStart(new MsgHdr((byte)MsgDescr.FW_START, 0), (uint)image.Length, imageChecksum), MsgDescr.FW_START, 1);
 
                 for (int block = 0; block < blocks; block++)
                 {
                     int offset = block * MsgFwBlock.DATA_SIZE;
                     int size = Math.Min(MsgFwBlock.DATA_SIZE, image.Length - offset);
-                    sendMsg(link, new MsgFwBlock(new MsgHdr((byte)MsgDescr.FW_BLOCK, 0), (ushort)block, image, offset, size));
-                    checkACK(link, (ushort)(_msgSeq - 1), BLOCK_TIMEOUT);
-                    showProgress(block + 2);
+                    send(new MsgFwBlock(new MsgHdr((byte)MsgDescr.FW_BLOCK, 0), (ushort)block, image, offset, size), MsgDescr.FW_BLOCK, block + 2);
                 }
 
-                sendMsg(link, new MsgHdr((byte)MsgDescr.FW_END, 0));
-                checkACK(link, (ushort)(_msgSeq - 1), START_END_TIMEOUT);
-                showProgress(blocks + 2);
+                send(new MsgHdr((byte)MsgDescr.FW_END, 0), MsgDescr.FW_END, blocks + 2);
 
-                link.close();
-                link = null;
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -111,99 +82,28 @@ namespace AC_PRO_MP
             }
             finally
             {
-                if (link != null)
-                {
-                    link.close();
-                }
                 buttonUpgrade.Enabled = true;
                 buttonBrowse.Enabled = true;
             }
+        }
+
+        /// <summary>
+        /// Sends the message over the main window's link and moves the bar on once the unit has
+        /// acknowledged it.
+        /// </summary>
+        private void send(object msg, MsgDescr type, int progress)
+        {
+            if (!_main.SendFirmwareMsg(msg, (byte)type))
+            {
+                throw new Exception(string.Format("{0} not acknowledged", type));
+            }
+            showProgress(progress);
         }
 
         private void showProgress(int value)
         {
             progressBar.Value = value;
             progressBar.Refresh();
-        }
-
-        /// <summary>
-        /// Frames the message as frmMPAPP.SendMsg does: the next sequence number, and the checksum
-        /// taken over the message with its ChkSum field at zero.
-        /// </summary>
-        private void sendMsg(CommIntf link, object msg)
-        {
-            byte[] data = Support.StructureToByteArray(msg);
-            int seqOffset = (int)Marshal.OffsetOf(typeof(MsgHdr), "Seq");
-            int chkOffset = (int)Marshal.OffsetOf(typeof(MsgHdr), "ChkSum");
-            Array.Copy(BitConverter.GetBytes(_msgSeq++), 0, data, seqOffset, 2);
-            data[chkOffset] = 0;
-            data[chkOffset + 1] = 0;
-            ushort chkSum = Support.getChecksum(ref data, 0, data.Length);
-            Array.Copy(BitConverter.GetBytes(chkSum), 0, data, chkOffset, 2);
-            link.writeBytes(ref data);
-        }
-
-        /// <summary>
-        /// Reads the reply as frmMPAPP.readResponse does, header first and then the body its
-        /// Length gives, and throws unless it is the ACK of seq.
-        /// </summary>
-        private void checkACK(CommIntf link, ushort seq, int timeout)
-        {
-            int hdrSize = Marshal.SizeOf(typeof(MsgHdr));
-            // An ACK and a NAK are the same size.
-            byte[] rawMessage = new byte[Marshal.SizeOf(typeof(MsgACK))];
-            if (link.getInputBytes(ref rawMessage, 0, hdrSize, timeout) != hdrSize)
-            {
-                throw new Exception("Response Timeout Error");
-            }
-            MsgHdr msgHdr = (MsgHdr)Support.RawDataToObject(ref rawMessage, typeof(MsgHdr));
-            if (msgHdr.Length != rawMessage.Length - hdrSize)
-            {
-                throw new Exception(string.Format("Invalid Message Length - {0} / {1}", msgHdr.Length, rawMessage.Length));
-            }
-            if (msgHdr.Version != (byte)GLOBALS.MSG_VERSION.MSG_VERSION_NUM)
-            {
-                throw new Exception(string.Format("Not Supported Protocol Version: {0}", msgHdr.Version));
-            }
-            if (msgHdr.Dst != (byte)GLOBALS.MSG_ADDRESS.MSG_ADDRESS_PC || msgHdr.Src != (byte)GLOBALS.MSG_ADDRESS.MSG_ADDRESS_TRIP)
-            {
-                throw new Exception(string.Format("Invalid Address: Dst = {0}, Src = {1}", msgHdr.Dst, msgHdr.Src));
-            }
-            int numBytes = link.getInputBytes(ref rawMessage, hdrSize, msgHdr.Length, timeout);
-            if (numBytes != msgHdr.Length)
-            {
-                throw new Exception(string.Format("Invalid Read Length - {0} / {1}", numBytes, rawMessage.Length));
-            }
-            int offset = (int)Marshal.OffsetOf(typeof(MsgHdr), "ChkSum");
-            rawMessage[offset] = 0;
-            rawMessage[offset + 1] = 0;
-            if (msgHdr.ChkSum != Support.getChecksum(ref rawMessage, 0, rawMessage.Length))
-            {
-                throw new Exception("Checksum Error!");
-            }
-            if (msgHdr.Type == (byte)GLOBALS.MSG_TYPE.MSG_TYPE_NAK)
-            {
-                MsgNAK nak = (MsgNAK)Support.RawDataToObject(ref rawMessage, typeof(MsgNAK));
-                throw new Exception(string.Format("Response Error: {0}", nak.Error));
-            }
-            MsgACK ack = (MsgACK)Support.RawDataToObject(ref rawMessage, typeof(MsgACK));
-            if (ack.Hdr.Type != (byte)GLOBALS.MSG_TYPE.MSG_TYPE_ACK)
-            {
-                throw new Exception(string.Format("Invalid Response: {0}", ack.Hdr.Type));
-            }
-            if (ack.ACKSeq != seq)
-            {
-                throw new Exception(string.Format("Invalid Sequence: {0} To: {1}", ack.ACKSeq, seq));
-            }
-        }
-
-        // The USB link hands nothing to these: they serve only the network side of CommIntf.
-        private void dataReceived(ref byte[] data)
-        {
-        }
-
-        private void portError(string text)
-        {
         }
 
         private void InitializeComponent()

@@ -81,5 +81,32 @@ namespace AC_PRO_MP
                 intfPortError(ex.Message);
             }
         }
+
+        /// <summary>
+        /// frmFirmware's way to the unit: sends msg over this window's link as SendMsg frames it,
+        /// and returns whether the unit acknowledged it. With no link, as the Upgrade Firmware menu
+        /// allows, it first opens the USB port that getConnected would find. The link stays open:
+        /// after an upgrade the menu's handler closes it and reconnects.
+        /// </summary>
+        internal bool SendFirmwareMsg(object msg, byte type)
+        {
+            if (_connection == CONNECTION_TYPE.NONE)
+            {
+                string port = _commIntf.findFTDIPort("AC-PRO-MP-II");
+                if (port == null)
+                {
+                    throw new Exception("The FTDI drivers are not installed!");
+                }
+                if (port == string.Empty)
+                {
+                    throw new Exception("No Trip Unit detected.\rConnect your trip unit.");
+                }
+                _commIntf.init(port);
+                _commIntf.open(19200);
+                _connection = CONNECTION_TYPE.USB;
+            }
+            SendMsg(msg);
+            return CheckACK2((ushort)(_msgSeq - 1), type);
+        }
     }
 }

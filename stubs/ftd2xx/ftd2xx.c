@@ -4,8 +4,9 @@
  * It has only the functions that src/CommIntf.cs calls. It reports one device, with the
  * description "AC-PRO-MP-II", while a TCP connection to 127.0.0.1:PORT succeeds, where the
  * trip-unit stand-in listens (PORT from the environment variable TRIPUNIT_PORT, default 57349);
- * otherwise it reports no device. Opening the device connects to that address, and reads and
- * writes travel over the connection. Baud rate and data characteristics are accepted and ignored.
+ * otherwise it reports no device. Opening the device connects to that address (one handle at a
+ * time, as with the driver), and reads and writes travel over the connection. Baud rate and
+ * data characteristics are accepted and ignored.
  *
  * Build: gcc -shared -fPIC -O2 -o libftd2xx.so ftd2xx.c
  */
@@ -29,6 +30,7 @@ typedef void *FT_HANDLE;
 #define FT_OK                   0
 #define FT_INVALID_HANDLE       1
 #define FT_DEVICE_NOT_FOUND     2
+#define FT_DEVICE_NOT_OPENED    3
 #define FT_IO_ERROR             4
 
 #define FT_OPEN_BY_DESCRIPTION  2
@@ -108,6 +110,9 @@ FT_STATUS FT_OpenEx(void *pArg1, DWORD Flags, FT_HANDLE *pHandle)
 
     if (Flags != FT_OPEN_BY_DESCRIPTION || pArg1 == NULL || strcmp((const char *)pArg1, DESCRIPTION) != 0)
         return FT_DEVICE_NOT_FOUND;
+    /* As the driver does, one handle at a time has the device. */
+    if (numOpen > 0)
+        return FT_DEVICE_NOT_OPENED;
     if ((fd = connectTripUnit()) < 0)
         return FT_DEVICE_NOT_FOUND;
     dev = malloc(sizeof(*dev));

@@ -9,7 +9,7 @@ namespace AC_PRO_MP.Tests
     public class FirmwareTests
     {
         [Fact]
-        public void UpgradeSendsTheChosenFileClosesAndTheWindowReconnectsAndReadsTheSettings()
+        public void UpgradeWithNoLinkThenOverTheUsbLinkSendsTheChosenFileClosesAndTheWindowReconnectsAndReadsTheSettings()
         {
             // Three and a half blocks of the upload.
             byte[] image = Enumerable.Range(0, 448).Select(i => (byte)(i * 7 + 3)).ToArray();
@@ -23,19 +23,33 @@ namespace AC_PRO_MP.Tests
                     .On<frmFirmware>(f =>
                     {
                         Kit.Get<TextBox>(f, "textBoxFile").Text = file;
-                        f.BeginInvoke((MethodInvoker)Kit.Get<Button>(f, "buttonUpgrade").PerformClick);
+                        f.BeginInvoke((MethodInvoker)delegate
+                        {
+                            Kit.Get<Button>(f, "buttonUpgrade").PerformClick();
+                            // A failed upgrade leaves the dialog open: closing it fails the test instead of waiting.
+                            if (f.DialogResult != DialogResult.OK)
+                            {
+                                f.DialogResult = DialogResult.Cancel;
+                            }
+                        });
                     }))
-                using (TripUnit unit = new TripUnit())
                 {
+                    // Opened before the unit runs, so the first upgrade starts with no link.
                     frmMPAPP form = Kit.Open();
-                    Kit.Call(form, "upgradeFirmwareToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.EndsWith(string.Format(": firmware image 448 bytes in 4 blocks, checksum 0x{0:X4} (announced 448 bytes, 0x{0:X4}) -> ACK", checksum),
-                        unit.Lines("FW_END").Single());
-                    Assert.Empty(Application.OpenForms.OfType<frmFirmware>());
-                    Assert.Equal("Connected to Trip Unit", Kit.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelConnected").Text);
-                    Assert.Equal(2, unit.Lines("MSG_TYPE_GET_SETTINGS", 2).Length);
-                    Assert.Equal(2, unit.Lines("MSG_TYPE_CONNECT", 2).Length);
-                    form.Close();
+                    using (TripUnit unit = new TripUnit())
+                    {
+                        for (int upgrade = 1; upgrade <= 2; upgrade++)
+                        {
+                            Kit.Call(form, "upgradeFirmwareToolStripMenuItem_Click", null, EventArgs.Empty);
+                            Assert.EndsWith(string.Format(": firmware image 448 bytes in 4 blocks, checksum 0x{0:X4} (announced 448 bytes, 0x{0:X4}) -> ACK", checksum),
+                                unit.Lines("FW_END", upgrade).ElementAtOrDefault(upgrade - 1));
+                            Assert.Empty(Application.OpenForms.OfType<frmFirmware>());
+                            Assert.Equal("Connected to Trip Unit", Kit.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelConnected").Text);
+                            Assert.Equal(upgrade, unit.Lines("MSG_TYPE_GET_SETTINGS", upgrade).Length);
+                        }
+                        Assert.Single(unit.Lines("password accepted"));
+                        form.Close();
+                    }
                 }
             });
         }
