@@ -119,36 +119,21 @@ namespace AC_PRO_MP
             return String.Format("{0}.{1}.{2}.{3}", address & 0xFF, (address >> 8) & 0xFF, (address >> 16) & 0xFF, (address >> 24) & 0xFF);
         }
 
-        // "a.b.c.d" -> a in the lowest byte. An empty field counts as 0.0.0.0.
-        private static bool tryParseAddress(string text, out uint address)
+        // "a.b.c.d" -> a in the lowest byte. An empty field counts as 0.0.0.0, and so does text that
+        // is not a.b.c.d.
+        private static uint stringToAddress(string text)
         {
-            address = 0;
-            text = text.Trim();
-            if (text.Length == 0)
-            {
-                return true;
-            }
-            string[] parts = text.Split('.');
-            if (parts.Length != 4)
-            {
-                return false;
-            }
-            for (int i = 0; i < 4; i++)
+            string[] parts = text.Trim().Split('.');
+            uint address = 0;
+            for (int i = 0; i < 4 && parts.Length == 4; i++)
             {
                 byte part;
                 if (!byte.TryParse(parts[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out part))
                 {
-                    return false;
+                    return 0;
                 }
                 address |= (uint)part << (8 * i);
             }
-            return true;
-        }
-
-        private static uint stringToAddress(string text)
-        {
-            uint address;
-            tryParseAddress(text, out address);
             return address;
         }
 
@@ -165,30 +150,6 @@ namespace AC_PRO_MP
         private void checkBoxDHCP_CheckedChanged(object sender, EventArgs e)
         {
             enableAddresses();
-        }
-
-        private void buttonOK_Click(object sender, EventArgs e)
-        {
-            // With DHCP on the address fields are not used, so they are not checked.
-            if (checkBoxDHCP.Checked)
-            {
-                return;
-            }
-            TextBox[] boxes = { textBoxIP, textBoxMask, textBoxGateway, textBoxDNS1, textBoxDNS2 };
-            Label[] labels = { labelIP, labelMask, labelGateway, labelDNS1, labelDNS2 };
-            for (int i = 0; i < boxes.Length; i++)
-            {
-                uint address;
-                if (!tryParseAddress(boxes[i].Text, out address))
-                {
-                    MessageBox.Show(this, String.Format("{0} \"{1}\" is not a valid address (a.b.c.d).", labels[i].Text.TrimEnd(':'), boxes[i].Text),
-                        "InfoPro-MP-II", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    // Keeps the dialog open.
-                    this.DialogResult = DialogResult.None;
-                    boxes[i].Focus();
-                    return;
-                }
-            }
         }
 
         private void InitializeComponent()
@@ -303,7 +264,6 @@ namespace AC_PRO_MP
             this.buttonOK.TabIndex = 11;
             this.buttonOK.Text = "OK";
             this.buttonOK.DialogResult = DialogResult.OK;
-            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
 
             this.buttonCancel.Location = new Point(235, 340);
             this.buttonCancel.Size = new Size(75, 23);

@@ -90,7 +90,6 @@ namespace AC_PRO_MP
                 _logWriter.log(wholeFile.ToString().Replace("\r\n", string.Empty).Replace(" ", string.Empty));
 
                 showConnectionStatus();
-                indicateSettingsChanged(false);
 
                 _logWriter.log("Save Settings End");
             }

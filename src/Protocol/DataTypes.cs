@@ -259,7 +259,6 @@ namespace AC_PRO_MP
         [Flags]
         public enum TripStatus : byte
         {
-            NEUTRAL_DISABLED = 8,
             TRIP_COMPLETE = 16,
             VOLTAGES_ENABLED = 32,
             COMM_FAILURE = 64,
@@ -272,14 +271,12 @@ namespace AC_PRO_MP
     {
         public TRIP_TYPE TripType;
         public string Name;
-        public string ShortName;
         public ushort Counter;
 
         public TripDescriptor(TRIP_TYPE tripType, string name, string shortName, ushort counter)
         {
             TripType = tripType;
             Name = name;
-            ShortName = shortName;
             Counter = counter;
         }
     }

@@ -23,6 +23,13 @@ namespace TripUnitStub
 
         private readonly object _lock = new object();
 
+        // The firmware upload in progress: what FW_START announced and the blocks received so far.
+        // One upload at a time, as on the device; FW_START starts over.
+        private MemoryStream _fwImage;
+        private uint _fwLength;
+        private ushort _fwChecksum;
+        private ushort _fwBlocks;
+
         public UnitState State;
 
         public TripUnit(UnitState state)
@@ -38,19 +45,7 @@ namespace TripUnitStub
         {
             lock (_lock)
             {
-                MsgHdr hdr = (MsgHdr)Support.RawDataToObject(ref msg, typeof(MsgHdr));
-                // The checksum is the byte sum of the whole message with its ChkSum bytes at zero.
-                byte[] copy = (byte[])msg.Clone();
-                copy[CHKSUM_OFFSET] = 0;
-                copy[CHKSUM_OFFSET + 1] = 0;
-                ushort sum = Support.getChecksum(ref copy, 0, copy.Length);
-                if (sum != hdr.ChkSum)
-                {
-                    Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_CHECKSUM);
-                    Log(hdr, string.Format("bad checksum 0x{0:X4} (sum 0x{1:X4}) -> NAK_CHECKSUM", hdr.ChkSum, sum));
-                    return;
-                }
-                Handle(hdr, msg, reply);
+                Handle((MsgHdr)Support.RawDataToObject(ref msg, typeof(MsgHdr)), msg, reply);
             }
         }
 
@@ -163,12 +158,6 @@ namespace TripUnitStub
                 case (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_SAMPLES:
                     {
                         MsgGetSamples req = (MsgGetSamples)Support.RawDataToObject(ref msg, typeof(MsgGetSamples));
-                        if (req.Set < 1 || req.Set > 8 || req.Group > 3)
-                        {
-                            Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_INV_RSP);
-                            Log(hdr, string.Format("set {0} group {1} -> NAK_INV_RSP", req.Set, req.Group));
-                            break;
-                        }
                         MsgRspSamples rsp = new MsgRspSamples();
                         rsp.Samples = TripCycles(s.Trips.TripBuf[req.Set - 1])[req.Group];
                         Send(reply, rsp, (byte)GLOBALS.MSG_TYPE.MSG_TYPE_SAMPLES_RSP, hdr.Seq);
@@ -254,12 +243,6 @@ namespace TripUnitStub
                 case (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_SAMPLES_RMS:
                     {
                         MsgGetSamplesRMS req = (MsgGetSamplesRMS)Support.RawDataToObject(ref msg, typeof(MsgGetSamplesRMS));
-                        if (req.Group > 3)
-                        {
-                            Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_INV_RSP);
-                            Log(hdr, string.Format("group {0} -> NAK_INV_RSP", req.Group));
-                            break;
-                        }
                         SampleGroup[] cycles = LiveCycles();
                         MsgSamplesRMS rsp = new MsgSamplesRMS();
                         rsp.RMS = Readings(cycles);
@@ -287,14 +270,6 @@ namespace TripUnitStub
                         s.Network = ((MsgNetworkSetup)Support.RawDataToObject(ref msg, typeof(MsgNetworkSetup))).Setup;
                         Ack(reply, hdr.Seq);
                         Log(hdr, "stored " + DescribeNetwork(s.Network));
-                        break;
-                    }
-                case (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_NETWORK_STATE:
-                    {
-                        NetworkAdaperState state = new NetworkAdaperState();
-                        state.State = s.NetworkState;
-                        Send(reply, new MsgNetworkState(new MsgHdr(0), state), (byte)GLOBALS.MSG_TYPE.MSG_TYPE_NETWORK_STATE_RSP, hdr.Seq);
-                        Log(hdr, string.Format("State {0}", s.NetworkState));
                         break;
                     }
                 case (byte)MsgDescr.SET_NET_ADPTR_STATE:
@@ -336,14 +311,55 @@ namespace TripUnitStub
                         }
                         break;
                     }
+                // The firmware upgrade of frmFirmware (see src/Protocol/FirmwareMessages.cs). The
+                // image is checked at FW_END and dropped: the unit's state, its firmware version
+                // included, stays as it was. Only the end is printed, not every block.
+                case (byte)MsgDescr.FW_START:
+                    {
+                        MsgFwStart req = (MsgFwStart)Support.RawDataToObject(ref msg, typeof(MsgFwStart));
+                        _fwImage = new MemoryStream();
+                        _fwLength = req.ImageLength;
+                        _fwChecksum = req.ImageChecksum;
+                        _fwBlocks = 0;
+                        Ack(reply, hdr.Seq);
+                        break;
+                    }
+                case (byte)MsgDescr.FW_BLOCK:
+                    {
+                        MsgFwBlock req = (MsgFwBlock)Support.RawDataToObject(ref msg, typeof(MsgFwBlock));
+                        _fwImage.Write(req.Data, 0, req.Size);
+                        _fwBlocks++;
+                        Ack(reply, hdr.Seq);
+                        break;
+                    }
+                case (byte)MsgDescr.FW_END:
+                    {
+                        byte[] image = _fwImage.ToArray();
+                        ushort checksum = Support.getChecksum(ref image, 0, image.Length);
+                        string result;
+                        if (image.Length != _fwLength)
+                        {
+                            Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_INV_LENGTH);
+                            result = "NAK_INV_LENGTH";
+                        }
+                        else if (checksum != _fwChecksum)
+                        {
+                            Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_CHECKSUM);
+                            result = "NAK_CHECKSUM";
+                        }
+                        else
+                        {
+                            Ack(reply, hdr.Seq);
+                            result = "ACK";
+                        }
+                        Log(hdr, string.Format("firmware image {0} bytes in {1} blocks, checksum 0x{2:X4} (announced {3} bytes, 0x{4:X4}) -> {5}",
+                            image.Length, _fwBlocks, checksum, _fwLength, _fwChecksum, result));
+                        break;
+                    }
                 default:
                     {
-                        // More.cs may know the type (a later helper's messages); else it is a NAK.
-                        if (!HandleMore(hdr, msg, reply))
-                        {
-                            Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_INV_RSP);
-                            Log(hdr, "unknown type -> NAK_INV_RSP");
-                        }
+                        Nak(reply, hdr.Seq, (ushort)MSG_NAK_TYPE.NAK_INV_RSP);
+                        Log(hdr, "unknown type -> NAK_INV_RSP");
                         break;
                     }
             }

@@ -18,7 +18,7 @@ namespace AC_PRO_MP.Tests
                 {
                     Kit.Get<DateTimePicker>(f, "dateTimePickerDate").Value = set.Date;
                     Kit.Get<DateTimePicker>(f, "dateTimePickerTime").Value = new DateTime(2000, 1, 1, 13, 45, 10);
-                    Press(f, "buttonOK");
+                    Dialogs.Press(f, "buttonOK");
                 }))
                 using (new TripUnit())
                 {
@@ -40,7 +40,7 @@ namespace AC_PRO_MP.Tests
             string typed = "Incoming Main Breaker North Switchgear 1";
             Kit.Sta(() =>
             {
-                using (new Dialogs().On<FormTextBox>(f => { Dialogs.Type(f, typed); f.DialogResult = DialogResult.OK; }))
+                using (new Dialogs().Prompt(() => typed))
                 using (new TripUnit())
                 {
                     frmMPAPP form = Kit.Open();
@@ -56,7 +56,7 @@ namespace AC_PRO_MP.Tests
         {
             Kit.Sta(() =>
             {
-                using (Dialogs dialogs = new Dialogs().On<FormTextBox>(f => { Dialogs.Type(f, "1234"); f.DialogResult = DialogResult.OK; }))
+                using (Dialogs dialogs = new Dialogs().Prompt(() => "1234"))
                 using (TripUnit unit = new TripUnit())
                 {
                     frmMPAPP form = Kit.Open();
@@ -154,7 +154,7 @@ namespace AC_PRO_MP.Tests
                     change = f =>
                     {
                         Dialogs.Type(f, "127.0.0.1", "255.0.0.0", "127.0.0.1", "127.0.0.1", "", "Substation", "sub-pass");
-                        Press(f, "buttonOK");
+                        Dialogs.Press(f, "buttonOK");
                     };
                     Kit.Call(form, "networkSetupToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal("192.168.1.50 255.255.255.0 192.168.1.1 192.168.1.1 0.0.0.0 PlantFloor  DHCP False", shown);
@@ -164,7 +164,7 @@ namespace AC_PRO_MP.Tests
                     {
                         Kit.Get<CheckBox>(f, "checkBoxDHCP").Checked = true;
                         Kit.Get<CheckBox>(f, "checkBoxSave").Checked = true;
-                        Press(f, "buttonOK");
+                        Dialogs.Press(f, "buttonOK");
                     };
                     Kit.Call(form, "networkSetupToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.StartsWith("127.0.0.1 255.0.0.0 127.0.0.1 127.0.0.1 0.0.0.0 Substation", shown);
@@ -174,7 +174,7 @@ namespace AC_PRO_MP.Tests
                     // program connects to (none over USB), and Cancel sends nothing.
                     Kit.Call(form, "resetNetworkAdapterToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Single(unit.Lines("State 2 -> 4; network setup dropped"));
-                    change = f => Press(f, "buttonCancel");
+                    change = f => Dialogs.Press(f, "buttonCancel");
                     Kit.Call(form, "networkSetupToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal(Kit.Get<string>(form, "_server") + "       DHCP False", shown);
                     Assert.Equal(2, unit.Lines("SET_NET_SETUP").Length);
@@ -192,7 +192,7 @@ namespace AC_PRO_MP.Tests
                 string password = "1234";
                 using (Dialogs dialogs = new Dialogs()
                     .On<FormTextBox2>(f => { Dialogs.Type(f, "admin", "s3cret"); f.DialogResult = DialogResult.OK; })
-                    .On<FormTextBox>(f => { Dialogs.Type(f, password); f.DialogResult = DialogResult.OK; }))
+                    .Prompt(() => password))
                 using (TripUnit unit = new TripUnit())
                 {
                     frmMPAPP form = Kit.Open();
@@ -217,36 +217,6 @@ namespace AC_PRO_MP.Tests
                     form.Close();
                 }
             });
-        }
-
-        /// <summary>
-        /// Presses the button once the dialog is up, so its Click handler runs as on a user's press.
-        /// </summary>
-        private static void Press(Form dialog, string button)
-        {
-            dialog.BeginInvoke((MethodInvoker)Kit.Get<Button>(dialog, button).PerformClick);
-        }
-    }
-
-    internal static class StandIn
-    {
-        /// <summary>
-        /// The stand-in's printed lines that contain text, once there are count of them or 5 s have
-        /// passed: it prints a line after answering, and its output arrives on another thread.
-        /// </summary>
-        public static string[] Lines(this TripUnit unit, string text, int count = 1)
-        {
-            string[] lines = new string[0];
-            for (int i = 0; i < 50; i++)
-            {
-                lines = unit.Output.Split('\n').Where(l => l.Contains(text)).Select(l => l.Trim()).ToArray();
-                if (lines.Length >= count)
-                {
-                    break;
-                }
-                Kit.Pump(100);
-            }
-            return lines;
         }
     }
 }

@@ -12,11 +12,6 @@ namespace AC_PRO_MP.Tests
     /// </summary>
     public class DataTests
     {
-        private static int Count(TripUnit unit, string line)
-        {
-            return Regex.Matches(unit.Output, line).Count;
-        }
-
         [Fact]
         public void GetSettingsShowsTheUnitsSystemSettingsPickupsAndDelays()
         {
@@ -43,7 +38,7 @@ namespace AC_PRO_MP.Tests
                             new[] { "ckBxInst", "ckBxSTI2T", "ckBxIC1", "ckBxFVLT", "ckBxFVI", "ckBxFVST", "ckBxNeutralOL", "ckBxIC2" }
                                 .Select(c => Kit.Get<CheckBox>(form, c).Checked));
                         Assert.Equal("Settings Not Changed", Kit.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelSettingsChanged").Text);
-                        Assert.Equal(1, Count(unit, "MSG_TYPE_GET_SETTINGS seq"));
+                        Assert.Equal(1, unit.Lines("MSG_TYPE_GET_SETTINGS seq", 1).Length);
                         form.Close();
                     }
                 }
@@ -74,7 +69,7 @@ namespace AC_PRO_MP.Tests
                     Assert.Equal(shown, Kit.Texts(form, labels));
                     Assert.Equal(DateTime.Now.ToString("MMM dd, yyyy"), Kit.Text(form, "lblDWaveDate"));
                     Assert.NotEqual("-", Kit.Text(form, "lblDWaveTime"));
-                    Assert.Equal(8, Count(unit, "MSG_TYPE_GET_SAMPLES_RMS seq"));
+                    Assert.Equal(8, unit.Lines("MSG_TYPE_GET_SAMPLES_RMS seq", 8).Length);
                     form.Close();
                 }
             });
@@ -141,7 +136,7 @@ namespace AC_PRO_MP.Tests
                     Assert.Equal("0", Kit.Text(form, "lblDTotalTripCount"));
                     Assert.All(Kit.Texts(form, "lblDTripType", "lblDTripDate", "lblDTripTime", "lblDPhaseA", "lblDPhaseVab",
                         "lblDPhaseABrkrClrTime", "lblDNeutral"), Assert.Empty);
-                    Assert.Equal(0, Count(unit, "MSG_TYPE_GET_SAMPLES seq"));
+                    Assert.Equal(0, unit.Lines("MSG_TYPE_GET_SAMPLES seq", 0).Length);
                     form.Close();
                 }
             });
@@ -156,10 +151,10 @@ namespace AC_PRO_MP.Tests
                 using (TripUnit unit = new TripUnit())
                 {
                     frmMPAPP form = Kit.Open();
-                    Assert.Equal(8, Count(unit, "MSG_TYPE_GET_SAMPLES seq"));
+                    Assert.Equal(8, unit.Lines("MSG_TYPE_GET_SAMPLES seq", 8).Length);
 
                     Kit.Call(form, "btnGetCurrentSettings_Click", null, EventArgs.Empty);
-                    Assert.Equal(8, Count(unit, "MSG_TYPE_GET_SAMPLES seq"));
+                    Assert.Equal(8, unit.Lines("MSG_TYPE_GET_SAMPLES seq", 8).Length);
                     Assert.False((bool)Kit.Call(form, "getTripHistory"));
 
                     // A trip that differs from the unit's (same counters) counts as a change.

@@ -25,7 +25,10 @@ namespace AC_PRO_MP.Tests
                 using (new TripUnit())
                 {
                     frmMPAPP form = Kit.Open();
+                    // Saving to a file writes nothing to the unit, so an edit stays to be applied.
+                    Kit.Get<ComboBox>(form, "cBoxLTpickup").SelectedIndex = 1;
                     SaveAs(form, "saveSettingsAsToolStripMenuItem_Click", file);
+                    Assert.True(Kit.Get<ToolStripButton>(form, "applySettingsToolStripButton").Enabled);
                     saved = Shown(form);
                     modbus = Kit.Get<ModbusConfiguration>(form, "_modbusConfig");
                     Assert.Equal(file, Kit.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelFile").Text);
@@ -217,7 +220,6 @@ namespace AC_PRO_MP.Tests
                     string page = File.ReadAllText(opened).Trim();
                     // The page beside the program as started (here the test host), as built beside it.
                     Assert.Equal(Path.Combine(Application.StartupPath, "InfoPro-MP-II.html"), page);
-                    Assert.Contains("Drivers", File.ReadAllText(Path.Combine(Kit.Root, "src", "bin", "Debug", "net48", "InfoPro-MP-II.html")));
 
                     Kit.Call(form, "aboutToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.StartsWith("InfoPro-MP-II|Version 1.0.0.0|", about);

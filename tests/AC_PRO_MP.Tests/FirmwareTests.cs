@@ -19,7 +19,7 @@ namespace AC_PRO_MP.Tests
             Kit.Sta(() =>
             {
                 using (new Dialogs()
-                    .On<FormTextBox>(f => { Dialogs.Type(f, "1234"); f.DialogResult = DialogResult.OK; })
+                    .Prompt(() => "1234")
                     .On<frmFirmware>(f =>
                     {
                         Kit.Get<TextBox>(f, "textBoxFile").Text = file;
@@ -62,7 +62,7 @@ namespace AC_PRO_MP.Tests
             Kit.Sta(() =>
             {
                 using (Dialogs dialogs = new Dialogs()
-                    .On<FormTextBox>(f => { Dialogs.Type(f, "1234"); f.DialogResult = DialogResult.OK; })
+                    .Prompt(() => "1234")
                     .On<frmFirmware>(f => f.BeginInvoke((MethodInvoker)delegate
                     {
                         Button upgrade = Kit.Get<Button>(f, "buttonUpgrade");

@@ -13,39 +13,26 @@ namespace AC_PRO_MP.Tests
     public class LinkTests
     {
         [Fact]
-        public void AtStartTheUsbLinkShowsTheUnit()
+        public void AtStartAndFromTheConnectMenuTheUsbLinkShowsTheUnit()
         {
             Kit.Sta(() =>
             {
                 using (Dialogs dialogs = new Dialogs())
-                using (TripUnit unit = new TripUnit())
                 {
-                    frmMPAPP form = Kit.Open();
+                    frmMPAPP form = null;
                     try
                     {
-                        // state.xml: status 0x000E2400, commissioned, breaker closed, quick-trip on,
-                        // voltage measured; alarm flags 0x1, the LT trip.
-                        AssertShows(form, "3.1.0.0", "1234567", "Main Feeder 1", "Unit commissioned", "Breaker Closed", "Quick-Trip On", "Voltage Measured", "LT Trip");
-                        Assert.Empty(dialogs.Messages);
-                    }
-                    finally
-                    {
-                        form.Close();
-                    }
-                }
-            });
-        }
+                        using (TripUnit unit = new TripUnit())
+                        {
+                            form = Kit.Open();
+                            // state.xml: status 0x000E2400, commissioned, breaker closed, quick-trip on,
+                            // voltage measured; alarm flags 0x1, the LT trip.
+                            AssertShows(form, "3.1.0.0", "1234567", "Main Feeder 1", "Unit commissioned", "Breaker Closed", "Quick-Trip On", "Voltage Measured", "LT Trip");
+                            Assert.Empty(dialogs.Messages);
+                            // Off, so that no reading of timer2 meets the stopped unit.
+                            Kit.Get<System.Windows.Forms.Timer>(form, "timer2").Enabled = false;
+                        }
 
-        [Fact]
-        public void TheConnectButtonOpensTheUsbLink()
-        {
-            Kit.Sta(() =>
-            {
-                using (Dialogs dialogs = new Dialogs())
-                {
-                    frmMPAPP form = Kit.Open();
-                    try
-                    {
                         using (TripUnit unit = new TripUnit(root =>
                         {
                             root.Element("FirmwareVersion").Value = "3.0.2.1";
@@ -54,16 +41,14 @@ namespace AC_PRO_MP.Tests
                             root.Element("Status").Value = "0x00000008";
                         }))
                         {
-                            dialogs.Messages.Clear();
                             Kit.Call(form, "connectToolStripMenuItem_Click", null, EventArgs.Empty);
-
                             AssertShows(form, "3.0.2.1", "7654321", "Tie 2", "Unit un-commissioned", "Breaker Open", "Quick-Trip Off", "Voltage Not Measured");
                             Assert.Empty(dialogs.Messages);
                         }
                     }
                     finally
                     {
-                        form.Close();
+                        form?.Close();
                     }
                 }
             });
@@ -77,7 +62,7 @@ namespace AC_PRO_MP.Tests
                 using (Dialogs dialogs = new Dialogs())
                 {
                     string address = null;
-                    dialogs.On<FormTextBox>(f => { Dialogs.Type(f, address); f.DialogResult = DialogResult.OK; });
+                    dialogs.Prompt(() => address);
                     frmMPAPP form = Kit.Open();
                     try
                     {

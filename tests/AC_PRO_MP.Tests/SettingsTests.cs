@@ -30,11 +30,6 @@ namespace AC_PRO_MP.Tests
             Assert.Equal("Settings Changed", Status(form));
         }
 
-        private static void Click(Form dialog, string button)
-        {
-            Kit.Get<Button>(dialog, button).PerformClick();
-        }
-
         /// <summary>
         /// Answers the password prompt with pin (read when the prompt opens) and the apply
         /// question with apply.
@@ -42,7 +37,7 @@ namespace AC_PRO_MP.Tests
         private static void AnswerApply(Dialogs dialogs, frmMPAPP form, Func<string> pin, DialogResult apply)
         {
             string question = Kit.Get<string>(form, "APPLY_QUESTION");
-            dialogs.On<FormTextBox>(f => { Dialogs.Type(f, pin()); f.DialogResult = DialogResult.OK; });
+            dialogs.Prompt(pin);
             dialogs.Answer = text => text == question ? apply : DialogResult.None;
         }
 
@@ -134,9 +129,9 @@ namespace AC_PRO_MP.Tests
                     Action<FormSysSet> answer = null;
                     dialogs.On<FormSysSet>(f => answer(f));
 
-                    answer = f => { Kit.Get<ComboBox>(f, "cBoxCTRating").SelectedItem = (ushort)1000; Click(f, "buttonCancel"); };
+                    answer = f => { Kit.Get<ComboBox>(f, "cBoxCTRating").SelectedItem = (ushort)1000; Dialogs.Press(f, "buttonCancel"); };
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
-                    answer = f => Click(f, "buttonOK");
+                    answer = f => Dialogs.Press(f, "buttonOK");
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "800", "60" }, Kit.Texts(form, "txtCT", "txtFreq"));
                     Assert.Equal("Settings Not Changed", Status(form));
@@ -145,7 +140,7 @@ namespace AC_PRO_MP.Tests
                     {
                         Kit.Get<ComboBox>(f, "cBoxCTRating").SelectedItem = (ushort)1000;
                         Kit.Get<ComboBox>(f, "cBoxFrequency").SelectedItem = (byte)50;
-                        Click(f, "buttonOK");
+                        Dialogs.Press(f, "buttonOK");
                     };
                     Kit.Call(form, "systemSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "1000", "50" }, Kit.Texts(form, "txtCT", "txtFreq"));
@@ -167,7 +162,7 @@ namespace AC_PRO_MP.Tests
                 {
                     frmMPAPP form = Kit.Open();
                     string button = "buttonCancel";
-                    dialogs.On<FormRS485>(f => { Kit.Get<NumericUpDown>(f, "numUpDownAddress").Value = 9; Click(f, button); });
+                    dialogs.On<FormRS485>(f => { Kit.Get<NumericUpDown>(f, "numUpDownAddress").Value = 9; Dialogs.Press(f, button); });
                     AnswerApply(dialogs, form, () => "1234", DialogResult.Yes);
 
                     Kit.Call(form, "modbusConfigToolStripMenuItem_Click", null, EventArgs.Empty);

@@ -149,6 +149,23 @@ namespace AC_PRO_MP.Tests
             return this;
         }
 
+        /// <summary>
+        /// Answers each text prompt (a password, an address, a name) with what text gives when
+        /// it opens, and OK.
+        /// </summary>
+        public Dialogs Prompt(Func<string> text)
+        {
+            return On<FormTextBox>(f => { Type(f, text()); f.DialogResult = DialogResult.OK; });
+        }
+
+        /// <summary>
+        /// Presses the button once the dialog is up, so its Click handler runs as on a user's press.
+        /// </summary>
+        public static void Press(Form dialog, string button)
+        {
+            dialog.BeginInvoke((MethodInvoker)Kit.Get<Button>(dialog, button).PerformClick);
+        }
+
         public static void Type(Form form, params string[] texts)
         {
             TextBox[] boxes = All<TextBox>(form).ToArray();
@@ -260,6 +277,25 @@ namespace AC_PRO_MP.Tests
         public string Output
         {
             get { lock (_output) { return _output.ToString(); } }
+        }
+
+        /// <summary>
+        /// The printed lines that contain text, once there are count of them or 5 s have passed:
+        /// the stand-in prints a line after answering, and its output arrives on another thread.
+        /// </summary>
+        public string[] Lines(string text, int count = 1)
+        {
+            string[] lines = new string[0];
+            for (int i = 0; i < 50; i++)
+            {
+                lines = Output.Split('\n').Where(l => l.Contains(text)).Select(l => l.Trim()).ToArray();
+                if (lines.Length >= count)
+                {
+                    break;
+                }
+                Kit.Pump(100);
+            }
+            return lines;
         }
 
         public void Dispose()
