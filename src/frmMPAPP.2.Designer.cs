@@ -1117,12 +1117,12 @@ namespace AC_PRO_MP {
             // 
             this.openFileDialog1.DefaultExt = "xml";
             this.openFileDialog1.FileName = "openFileDialog1";
-            this.openFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*\"";
+            this.openFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
             // 
             // saveFileDialog1
             // 
             this.saveFileDialog1.DefaultExt = "xml";
-            this.saveFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*\"";
+            this.saveFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
             // 
             // tabControl
             // 

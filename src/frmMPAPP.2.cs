@@ -36,10 +36,11 @@ namespace AC_PRO_MP
                 {
                     throw new Exception("Not connected");
                 }
-                // Kept so readResponse can resend it after a sequence NAK.
-                _sentMsg = msg;
+                // A copy read back from the sent bytes is kept so readResponse can resend it after a
+                // sequence NAK; the masking below does not reach it.
+                _sentMsg = AC_PRO.Support.RawDataToObject(ref data, msg.GetType());
                 // Masking runs after the bytes are sent, so the real password goes out on the
-                // wire. For these three types the log dump shows asterisks instead.
+                // wire, and again on a resend. For these three types the log dump shows asterisks.
                 if (msg.GetType() == typeof(MsgNetworkSetup))
                 {
                     ((MsgNetworkSetup)msg).Setup.Password = Encoding.ASCII.GetBytes("********");

@@ -70,10 +70,9 @@ namespace AC_PRO_MP
                 displayTripHistory();
                 displayAlarms(frmDynamics.RelAlarms);
                 // CTRating / 10 uses integer division, so 800 gives 80. The status bits come from
-                // _dynamics as it was before this refresh, because _dynamics is replaced only
-                // after this call.
+                // the dynamics just read.
                 displayReadingsWaveforms((ushort)(inSettings.CTRating / 10),
-                    (_dynamics.StatTU.Status & 0x20000u) != 0, (_dynamics.StatTU.Status & 0x4u) == 0);
+                    (frmDynamics.StatTU.Status & 0x20000u) != 0, (frmDynamics.StatTU.Status & 0x4u) == 0);
                 processStatus(frmDynamics.StatTU);
                 _dynamics = frmDynamics;
 
@@ -95,9 +94,9 @@ namespace AC_PRO_MP
             // the caller to fetch samples again.
             bool rtn = true;
 
+            AC_PRO.FormProgress frmProgress = new AC_PRO.FormProgress("Getting Trip History from Trip Unit ...");
             try
             {
-                AC_PRO.FormProgress frmProgress = new AC_PRO.FormProgress("Getting Trip History from Trip Unit ...");
                 _logWriter.log("Getting Trip History");
                 MsgHdr hdr = new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_TRIP_HISTORY, 0);
                 SendMsg(hdr);
@@ -124,6 +123,7 @@ namespace AC_PRO_MP
             }
             catch (Exception e)
             {
+                frmProgress.Close();
                 intfPortError(e.Message);
             }
             return rtn;

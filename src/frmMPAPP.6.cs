@@ -105,6 +105,10 @@ namespace AC_PRO_MP
                         {
                             rtn = true;
                         }
+                        else
+                        {
+                            _commIntf.IntfClose(_server);
+                        }
                     }
                     else
                     {

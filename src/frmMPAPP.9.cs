@@ -211,7 +211,7 @@ namespace AC_PRO_MP
             }
             catch (Exception er)
             {
-                string mreport = er.Message;
+                _logWriter.log(string.Format("Draw Waveforms: {0}", er.Message));
             }
         }
 
@@ -469,8 +469,8 @@ namespace AC_PRO_MP
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVQTGroundFault") == 0 ? 0 : 32);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVCTTemperature") == 0 ? 0 : 64);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVSluggishBreaker") == 0 ? 0 : 128);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIShortTime") == 0 ? 0 : 0x0002);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIGroundFault") == 0 ? 0 : 0x0008);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIShortTime") == 0 ? 0 : 0x0800);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIGroundFault") == 0 ? 0 : 0x1000);
 
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVNOLEnabled") == 0 ? 0 : 0x0100);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVOverVoltage") == 0 ? 0 : 0x0200);

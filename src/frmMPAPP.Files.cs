@@ -47,8 +47,7 @@ namespace AC_PRO_MP
                     new XElement("IC1Enabled", outSettings.IC1Enabled),
                     new XElement("IC2Pickup", outSettings.IC2Pickup),
                     new XElement("IC2Enabled", outSettings.IC2Enabled),
-                    // The trip relay bits as parseSettings reads them back; the ZSI elements share
-                    // the ST and GF bits.
+                    // The trip relay bits as parseSettings reads them back.
                     new XElement("FVLongTime", (outSettings.FVTripRelay & 0x0001) == 0 ? 0 : 1),
                     new XElement("FVShortTime", (outSettings.FVTripRelay & 0x0002) == 0 ? 0 : 1),
                     new XElement("FVInstant", (outSettings.FVTripRelay & 0x0004) == 0 ? 0 : 1),
@@ -57,8 +56,8 @@ namespace AC_PRO_MP
                     new XElement("FVQTGroundFault", (outSettings.FVTripRelay & 0x0020) == 0 ? 0 : 1),
                     new XElement("FVCTTemperature", (outSettings.FVTripRelay & 0x0040) == 0 ? 0 : 1),
                     new XElement("FVSluggishBreaker", (outSettings.FVTripRelay & 0x0080) == 0 ? 0 : 1),
-                    new XElement("FVZSIShortTime", (outSettings.FVTripRelay & 0x0002) == 0 ? 0 : 1),
-                    new XElement("FVZSIGroundFault", (outSettings.FVTripRelay & 0x0008) == 0 ? 0 : 1),
+                    new XElement("FVZSIShortTime", (outSettings.FVTripRelay & 0x0800) == 0 ? 0 : 1),
+                    new XElement("FVZSIGroundFault", (outSettings.FVTripRelay & 0x1000) == 0 ? 0 : 1),
                     new XElement("FVNOLEnabled", (outSettings.FVTripRelay & 0x0100) == 0 ? 0 : 1),
                     new XElement("FVOverVoltage", (outSettings.FVTripRelay & 0x0200) == 0 ? 0 : 1),
                     new XElement("FVUnderVoltage", (outSettings.FVTripRelay & 0x0400) == 0 ? 0 : 1));

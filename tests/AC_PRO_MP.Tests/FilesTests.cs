@@ -5,6 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -46,6 +48,18 @@ namespace AC_PRO_MP.Tests
                     Open(form, file);
                     Assert.Equal(saved, Shown(form));
                     Assert.Equal(modbus, Kit.Get<ModbusConfiguration>(form, "_modbusConfig"));
+
+                    // A file with the ZSI relay elements set and ST off turns on neither ST nor GF.
+                    XDocument zsi = XDocument.Load(file);
+                    XElement settings = zsi.Root.Element("Settings");
+                    settings.Element("FVShortTime").Value = "0";
+                    settings.Element("FVZSIShortTime").Value = settings.Element("FVZSIGroundFault").Value = "1";
+                    zsi.Root.Element("Hash").Value = "";
+                    zsi.Root.Element("Hash").Value = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.UTF8.GetBytes(zsi.ToString())));
+                    zsi.Save(file);
+                    Open(form, file);
+                    Assert.Contains("ckBxFVST=True", saved);
+                    Assert.Equal(saved.Select(c => c.Replace("ckBxFVST=True", "ckBxFVST=False")), Shown(form));
                     form.Close();
                 }
             });

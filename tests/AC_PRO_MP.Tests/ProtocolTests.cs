@@ -121,11 +121,13 @@ namespace AC_PRO_MP.Tests
         }
 
         [Fact]
-        public void PasswordsGoOutOnTheWireButTheLogShowsAsterisks()
+        public void PasswordsGoOutOnTheWireAlsoOnAResendButTheLogShowsAsterisks()
         {
             Run(CONNECTION_TYPE.WIFI, (form, peer, dialogs) =>
             {
-                peer.Script = req => Peer.Ack(Peer.HdrOf(req).Seq);
+                // Each first send gets a sequence NAK, so each message goes out twice.
+                int n = 0;
+                peer.Script = req => (n++ % 2 == 0) ? Peer.Nak(Peer.HdrOf(req).Seq, (ushort)MSG_NAK_TYPE.NAK_SEQ) : Peer.Ack(Peer.HdrOf(req).Seq);
                 NetworkSetup setup = new NetworkSetup { SSID = MsgHdr.Text("PlantFloor", 32), Password = MsgHdr.Text("floorpass", 32) };
                 object[] messages =
                 {
@@ -142,13 +144,16 @@ namespace AC_PRO_MP.Tests
                     Kit.Call(form, "CheckACK", seq, type);
                 }
 
-                byte[][] wire = peer.Received.Skip(peer.Received.Length - 3).ToArray();
-                string[] passwords = { "floorpass", "webpass", "1234" };
+                byte[][] wire = peer.Received.Skip(peer.Received.Length - 6).ToArray();
+                string[] passwords = { "floorpass", "floorpass", "webpass", "webpass", "1234", "1234" };
                 Assert.Equal(passwords, new[]
                 {
                     ((MsgNetworkSetup)Support.RawDataToObject(ref wire[0], typeof(MsgNetworkSetup))).Setup.Password,
-                    ((MsgNetWebSetup)Support.RawDataToObject(ref wire[1], typeof(MsgNetWebSetup))).Password,
-                    ((MsgTripUnitPwd)Support.RawDataToObject(ref wire[2], typeof(MsgTripUnitPwd))).Password,
+                    ((MsgNetworkSetup)Support.RawDataToObject(ref wire[1], typeof(MsgNetworkSetup))).Setup.Password,
+                    ((MsgNetWebSetup)Support.RawDataToObject(ref wire[2], typeof(MsgNetWebSetup))).Password,
+                    ((MsgNetWebSetup)Support.RawDataToObject(ref wire[3], typeof(MsgNetWebSetup))).Password,
+                    ((MsgTripUnitPwd)Support.RawDataToObject(ref wire[4], typeof(MsgTripUnitPwd))).Password,
+                    ((MsgTripUnitPwd)Support.RawDataToObject(ref wire[5], typeof(MsgTripUnitPwd))).Password,
                 }.Select(p => Encoding.ASCII.GetString(p).TrimEnd('\0')));
                 string log = LogFile.Since(logStart);
                 Assert.Contains("Password = [42 42 42 42 42 42 42 42]", log);
