@@ -146,15 +146,14 @@ namespace AC_PRO_MP.Tests
 
                 byte[][] wire = peer.Received.Skip(peer.Received.Length - 6).ToArray();
                 string[] passwords = { "floorpass", "floorpass", "webpass", "webpass", "1234", "1234" };
-                Assert.Equal(passwords, new[]
+                // The password of each message as sent, first send and resend alike.
+                Func<byte[], byte[]>[] passwordOf =
                 {
-                    ((MsgNetworkSetup)Support.RawDataToObject(ref wire[0], typeof(MsgNetworkSetup))).Setup.Password,
-                    ((MsgNetworkSetup)Support.RawDataToObject(ref wire[1], typeof(MsgNetworkSetup))).Setup.Password,
-                    ((MsgNetWebSetup)Support.RawDataToObject(ref wire[2], typeof(MsgNetWebSetup))).Password,
-                    ((MsgNetWebSetup)Support.RawDataToObject(ref wire[3], typeof(MsgNetWebSetup))).Password,
-                    ((MsgTripUnitPwd)Support.RawDataToObject(ref wire[4], typeof(MsgTripUnitPwd))).Password,
-                    ((MsgTripUnitPwd)Support.RawDataToObject(ref wire[5], typeof(MsgTripUnitPwd))).Password,
-                }.Select(p => Encoding.ASCII.GetString(p).TrimEnd('\0')));
+                    m => ((MsgNetworkSetup)Support.RawDataToObject(ref m, typeof(MsgNetworkSetup))).Setup.Password,
+                    m => ((MsgNetWebSetup)Support.RawDataToObject(ref m, typeof(MsgNetWebSetup))).Password,
+                    m => ((MsgTripUnitPwd)Support.RawDataToObject(ref m, typeof(MsgTripUnitPwd))).Password,
+                };
+                Assert.Equal(passwords, wire.Select((m, i) => Encoding.ASCII.GetString(passwordOf[i / 2](m)).TrimEnd('\0')));
                 string log = LogFile.Since(logStart);
                 Assert.Contains("Password = [42 42 42 42 42 42 42 42]", log);
                 foreach (string password in passwords)
