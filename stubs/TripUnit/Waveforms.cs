@@ -1,7 +1,7 @@
 // Part of the trip-unit stand-in (see Program.cs): the samples it generates from the state's
 // currents and voltages, and the readings it computes from those samples.
 //
-// Sample units are those of the program's waveform views (frmMPAPP.9.cs drawWaveforms): phase
+// Sample units are those of the program's waveform views (frmMPAPP.Waveforms.cs drawWaveforms): phase
 // currents 3919 counts = 2 x CTRating A, phase (line-neutral) voltages 3922 counts = 1000 V (the
 // program draws Va-Vb, the line-line voltage), neutral and ground 15733 counts = 1.5 x CTRating A.
 // A cycle is 63 samples; a block is 4 cycles.
