@@ -14,8 +14,8 @@ namespace AC_PRO_MP
 
             // Voltage-dependent values use the last stored status word, not one arriving with
             // these readings. processStatus refreshes that stored word only when it changes.
-            bool vdm = (_dynamics.StatTU.Status & 0x20000) != 0;
-            bool vdmOK = (_dynamics.StatTU.Status & 0x4) == 0;
+            bool vdm = (_dynamics.StatTU.Status & (uint)StatConfig.voltageMeasured) != 0;
+            bool vdmOK = (_dynamics.StatTU.Status & (uint)StatConfig.trip) == 0;
 
             // Freq is in hundredths of a hertz, e.g. 6000 shows "60".
             lblDFrequency.Text = (Convert.ToSingle(readings.Freq) / 100).ToString();
@@ -65,9 +65,9 @@ namespace AC_PRO_MP
 
         private void processStatus(StatusTU status)
         {
-            // Voltage, power and energy groups depend on the same 0x20000 bit that displayReadings
-            // treats as voltage data being present.
-            grpVoltages.Enabled = grpPower.Enabled = grpEnergy.Enabled = (status.Status & 0x20000) > 0;
+            // Voltage, power and energy groups depend on the same voltageMeasured bit that
+            // displayReadings treats as voltage data being present.
+            grpVoltages.Enabled = grpPower.Enabled = grpEnergy.Enabled = (status.Status & (uint)StatConfig.voltageMeasured) > 0;
             grpZSI.Enabled = (status.Status & 0x100000) > 0;
             modbusConfigToolStripMenuItem.Enabled = (status.Status & 0x40000) > 0;
             networkToolStripMenuItem.Enabled = (status.Status & 0x80000) > 0;
@@ -227,8 +227,9 @@ namespace AC_PRO_MP
             {
                 TripHist trips = _tripHistory.Trips;
                 uint totalTrips = getTotalTripsNum(trips);
-                bool vdm = (trips.TripBuf[tripIndex].TripStatus & 32) > 0;
-                bool vok = ((trips.TripBuf[tripIndex].TripStatus & 16) > 0) && ((trips.TripBuf[tripIndex].TripStatus & 64) == 0);
+                bool vdm = (trips.TripBuf[tripIndex].TripStatus & (byte)TripHistory.TripStatus.VOLTAGES_ENABLED) > 0;
+                bool vok = ((trips.TripBuf[tripIndex].TripStatus & (byte)TripHistory.TripStatus.TRIP_COMPLETE) > 0) &&
+                    ((trips.TripBuf[tripIndex].TripStatus & (byte)TripHistory.TripStatus.COMM_FAILURE) == 0);
                 grpTripVoltages.Enabled = vdm && vok;
 
                 if (totalTrips > 0 && (tripIndex < trips.NumBuffers) && tripIndex < 8)
@@ -341,11 +342,12 @@ namespace AC_PRO_MP
 
         private string getPhaseCurrentText(byte tripType, ushort current, uint tripDisplayLimit)
         {
-            // 0xFFFF marks a current beyond the measurable range. Trip type codes 1 to 4 show ">
-            // Pick-up" instead of a value.
+            // 0xFFFF marks a current beyond the measurable range. The instantaneous trip types show
+            // "> Pick-up" instead of a value.
             if (current != 0xFFFF)
             {
-                if (tripType == 1 || tripType == 2 || tripType == 3 || tripType == 4)
+                if (tripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_ANALOG || tripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_DIGITAL ||
+                    tripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_QT_ANALOG || tripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_QT_DIGITAL)
                     return "> Pick-up";
                 else
                     return (current > tripDisplayLimit) ? current.ToString() + "A" : "LOW";
@@ -416,11 +418,12 @@ namespace AC_PRO_MP
                 }
                 else
                 {
-                    // 0xFFFF ground-fault current shows "> 2xCT". Trip type codes 1 to 4 leave the
-                    // field blank.
+                    // 0xFFFF ground-fault current shows "> 2xCT". The instantaneous trip types leave
+                    // the field blank.
                     if (tData.Igf != 0xFFFF)
                     {
-                        if (tData.TripType == 1 || tData.TripType == 2 || tData.TripType == 3 || tData.TripType == 4)
+                        if (tData.TripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_ANALOG || tData.TripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_DIGITAL ||
+                            tData.TripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_QT_ANALOG || tData.TripType == (byte)TRIP_TYPE.TRIP_TYPE_INST_QT_DIGITAL)
                             lblDNeutral.Text = "";
                         else
                             lblDNeutral.Text = (tData.Igf > tripDisplayLimit) ? tData.Igf.ToString() + "A" : "";

@@ -72,7 +72,7 @@ namespace AC_PRO_MP
                 // CTRating / 10 uses integer division, so 800 gives 80. The status bits come from
                 // the dynamics just read.
                 displayReadingsWaveforms((ushort)(inSettings.CTRating / 10),
-                    (frmDynamics.StatTU.Status & 0x20000u) != 0, (frmDynamics.StatTU.Status & 0x4u) == 0);
+                    (frmDynamics.StatTU.Status & (uint)StatConfig.voltageMeasured) != 0, (frmDynamics.StatTU.Status & (uint)StatConfig.trip) == 0);
                 processStatus(frmDynamics.StatTU);
                 _dynamics = frmDynamics;
 

@@ -15,14 +15,14 @@ namespace AC_PRO_MP
         {
             FVAlarms rspAlarms = new FVAlarms();
             var rbuf = new byte[Marshal.SizeOf(typeof(MsgAlarms))];
-            MsgHdr msgReqAlarms = new MsgHdr(32);
+            MsgHdr msgReqAlarms = new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_ALARMS);
             SendMsg(msgReqAlarms);
             // With no response an empty FVAlarms is returned. A response of the wrong type is
-            // reported and also returns an empty one. Request 32 expects reply 33.
+            // reported and also returns an empty one.
             if (readResponse(ref rbuf))
             {
                 MsgAlarms msgRspAlarms = (MsgAlarms)Support.RawDataToObject(ref rbuf, typeof(MsgAlarms));
-                if (msgRspAlarms.Hdr.Type == 33)
+                if (msgRspAlarms.Hdr.Type == (byte)GLOBALS.MSG_TYPE.MSG_TYPE_ALARMS_RSP)
                 {
                     rspAlarms = msgRspAlarms.Alarms;
                 }
@@ -31,7 +31,7 @@ namespace AC_PRO_MP
                     communicationError(msgRspAlarms.Hdr.Seq,
                         MSG_NAK_TYPE.NAK_INV_RSP,
                         string.Format("Invalid Response: {0} To: {1}",
-                        msgRspAlarms.Hdr.Type, 32)
+                        msgRspAlarms.Hdr.Type, (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_ALARMS)
                     );
                 }
             }
@@ -43,13 +43,13 @@ namespace AC_PRO_MP
         {
             Dynamics rspDynam = new Dynamics();
             var rbuf = new byte[Marshal.SizeOf(typeof(MsgRspDynamics))];
-            // Request 89 expects reply 90. Any failure returns a default Dynamics.
-            MsgHdr msgReqDynam = new MsgHdr(89);
+            // Any failure returns a default Dynamics.
+            MsgHdr msgReqDynam = new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_DYNAMICS);
             SendMsg(msgReqDynam);
             if (readResponse(ref rbuf))
             {
                 MsgRspDynamics msgRspDynam = (MsgRspDynamics)Support.RawDataToObject(ref rbuf, typeof(MsgRspDynamics));
-                if (msgRspDynam.Hdr.Type == 90)
+                if (msgRspDynam.Hdr.Type == (byte)GLOBALS.MSG_TYPE.MSG_TYPE_DYNAMICS_RSP)
                 {
                     rspDynam = msgRspDynam.Dynam;
                 }
@@ -58,7 +58,7 @@ namespace AC_PRO_MP
                     communicationError(msgRspDynam.Hdr.Seq,
                         MSG_NAK_TYPE.NAK_INV_RSP,
                         string.Format("Invalid Response: {0} To: {1}",
-                        msgRspDynam.Hdr.Type, 89)
+                        msgRspDynam.Hdr.Type, (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_DYNAMICS)
                     );
                 }
             }
@@ -70,17 +70,16 @@ namespace AC_PRO_MP
         {
             try
             {
-                // Request 163 expects reply 164. Returns 0 on no reply, a wrong type or an
-                // exception, so failure cannot be told apart from a state of 0. A wrong type is
-                // not reported here.
-                MsgHdr msgReqNetworkState = new MsgHdr(163);
+                // Returns 0 on no reply, a wrong type or an exception, so failure cannot be told
+                // apart from a state of 0. A wrong type is not reported here.
+                MsgHdr msgReqNetworkState = new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_NETWORK_STATE);
                 SendMsg(msgReqNetworkState);
 
                 var rbuf = new byte[Marshal.SizeOf(typeof(MsgNetworkState))];
                 if (readResponse(ref rbuf))
                 {
                     MsgNetworkState msgNetworkState = (MsgNetworkState)Support.RawDataToObject(ref rbuf, typeof(MsgNetworkState));
-                    if (msgNetworkState.Hdr.Type == 164)
+                    if (msgNetworkState.Hdr.Type == (byte)GLOBALS.MSG_TYPE.MSG_TYPE_NETWORK_STATE_RSP)
                     {
                         _adapterState = msgNetworkState.State;
                         return _adapterState.State;
@@ -100,14 +99,14 @@ namespace AC_PRO_MP
         {
             MsgModbusConfig msgRS485Addr = new MsgModbusConfig();
             var rbuf = new byte[Marshal.SizeOf(typeof(MsgModbusConfig))];
-            // Request 64 expects reply 65. _modbusConfig is updated only on a matching reply, but
-            // the decoded config is returned either way.
-            MsgHdr msgReqRS485Addr = new MsgHdr(64);
+            // _modbusConfig is updated only on a matching reply, but the decoded config is
+            // returned either way.
+            MsgHdr msgReqRS485Addr = new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_MODBUS_CONFIG);
             SendMsg(msgReqRS485Addr);
             if (readResponse(ref rbuf))
             {
                 msgRS485Addr = (MsgModbusConfig)Support.RawDataToObject(ref rbuf, typeof(MsgModbusConfig));
-                if (msgRS485Addr.Hdr.Type == 65)
+                if (msgRS485Addr.Hdr.Type == (byte)GLOBALS.MSG_TYPE.MSG_TYPE_MODBUS_CONFIG_RSP)
                 {
                     _modbusConfig = msgRS485Addr.ModbusConfig;
                 }
@@ -116,7 +115,7 @@ namespace AC_PRO_MP
                     communicationError(msgRS485Addr.Hdr.Seq,
                         MSG_NAK_TYPE.NAK_INV_RSP,
                         string.Format("Invalid Response: {0} To: {1}",
-                        msgRS485Addr.Hdr.Type, 64)
+                        msgRS485Addr.Hdr.Type, (byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_MODBUS_CONFIG)
                     );
                 }
             }
@@ -571,14 +570,14 @@ namespace AC_PRO_MP
                 setTransferDataProgress(frmProgress);
 
                 // Firmware at or above REL_3_VERSION takes the DeviceSettings2 layout under
-                // message 108. Older firmware takes DeviceSettings1 under 18. The ACK check below
-                // has to pick the same type.
+                // SETTINGS2_RSP. Older firmware takes DeviceSettings1 under SETTINGS1_RSP. The ACK
+                // check below has to pick the same type.
                 if (_firmwareRevision >= FormSysSet.REL_3_VERSION)
                 {
                     DeviceSettings2 ds2 = new DeviceSettings2();
                     Support.CopyObjects(outSettings, ds2);
 
-                    MsgSettings2 msgSettings2 = new MsgSettings2(new MsgHdr(108), ds2);
+                    MsgSettings2 msgSettings2 = new MsgSettings2(new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_SETTINGS2_RSP), ds2);
                     SendMsg(msgSettings2);
                 }
                 else
@@ -586,21 +585,21 @@ namespace AC_PRO_MP
                     DeviceSettings1 ds1 = new DeviceSettings1();
                     Support.CopyObjects(outSettings, ds1);
 
-                    MsgSettings1 msgSettings1 = new MsgSettings1(new MsgHdr(18), ds1);
+                    MsgSettings1 msgSettings1 = new MsgSettings1(new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_SETTINGS1_RSP), ds1);
                     SendMsg(msgSettings1);
                 }
 
                 // The ACK is matched to _msgSeq - 1. This relies on SendMsg having moved _msgSeq
                 // past the message just sent.
                 CheckACK((UInt16)(_msgSeq - 1), (byte)(_firmwareRevision >= FormSysSet.REL_3_VERSION ?
-                    108 : 18));
+                    GLOBALS.MSG_TYPE.MSG_TYPE_SETTINGS2_RSP : GLOBALS.MSG_TYPE.MSG_TYPE_SETTINGS1_RSP));
 
                 // Writes back _modbusConfig, the value getRS485Addr last stored.
                 MsgModbusConfig msgWriteRS485Addr = new MsgModbusConfig(
-                    new MsgHdr(66), _modbusConfig);
+                    new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_SET_MODBUS_CONFIG), _modbusConfig);
                 SendMsg(msgWriteRS485Addr);
 
-                CheckACK((UInt16)(_msgSeq - 1), 66);
+                CheckACK((UInt16)(_msgSeq - 1), (byte)GLOBALS.MSG_TYPE.MSG_TYPE_SET_MODBUS_CONFIG);
 
 				// Reads the settings back from the unit after both writes have been checked for
 				// ACK.
@@ -664,15 +663,15 @@ namespace AC_PRO_MP
 
             // Trip relay bit mask: LT 1, ST 2, I 4, GF 8, QTI 16, QT GF 32, OT 64, SB 128, NOL
             // 256. displaySettings reads the same bits back.
-            outSettings.FVTripRelay = Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVLT.Checked ? 1 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVST.Checked ? 2 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVI.Checked ? 4 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVGF.Checked ? 8 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxQTI.Checked ? 16 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVQTGF.Checked ? 32 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckbxFVOT.Checked ? 64 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckbxFVSB.Checked ? 128 : 0));
-            outSettings.FVTripRelay |= Convert.ToUInt16((TRIP_RELAY_TYPE)(ckBxFVNOL.Checked ? 256 : 0));
+            outSettings.FVTripRelay = Convert.ToUInt16(ckBxFVLT.Checked ? TRIP_RELAY_TYPE.LT : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxFVST.Checked ? TRIP_RELAY_TYPE.ST : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxFVI.Checked ? TRIP_RELAY_TYPE.I : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxFVGF.Checked ? TRIP_RELAY_TYPE.GF : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxQTI.Checked ? TRIP_RELAY_TYPE.QTI : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxFVQTGF.Checked ? TRIP_RELAY_TYPE.QTGF : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckbxFVOT.Checked ? TRIP_RELAY_TYPE.OT : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckbxFVSB.Checked ? TRIP_RELAY_TYPE.SB : 0);
+            outSettings.FVTripRelay |= Convert.ToUInt16(ckBxFVNOL.Checked ? TRIP_RELAY_TYPE.NOL : 0);
         }
 
         private void displaySystemSettings()
@@ -791,15 +790,15 @@ namespace AC_PRO_MP
 
                 showNPValues();
 
-                ckBxFVLT.Checked = ckBxFVLT.Enabled && ((inSettings.FVTripRelay & 1) != 0);
-                ckBxFVST.Checked = ckBxFVST.Enabled && ((inSettings.FVTripRelay & 2) != 0);
-                ckBxFVI.Checked = ckBxFVI.Enabled && ((inSettings.FVTripRelay & 4) != 0);
-                ckBxFVGF.Checked = ckBxFVGF.Enabled && ((inSettings.FVTripRelay & 8) != 0);
-                ckBxQTI.Checked = ckBxQTI.Enabled && ((inSettings.FVTripRelay & 16) != 0);
-                ckBxFVQTGF.Checked = ckBxFVQTGF.Enabled && ((inSettings.FVTripRelay & 32) != 0);
-                ckbxFVOT.Checked = ckbxFVOT.Enabled && ((inSettings.FVTripRelay & 64) != 0);
-                ckbxFVSB.Checked = ckbxFVSB.Enabled && ((inSettings.FVTripRelay & 128) != 0);
-                ckBxFVNOL.Checked = ckBxFVNOL.Enabled && ((inSettings.FVTripRelay & 256) != 0);
+                ckBxFVLT.Checked = ckBxFVLT.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.LT) != 0);
+                ckBxFVST.Checked = ckBxFVST.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.ST) != 0);
+                ckBxFVI.Checked = ckBxFVI.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.I) != 0);
+                ckBxFVGF.Checked = ckBxFVGF.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.GF) != 0);
+                ckBxQTI.Checked = ckBxQTI.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.QTI) != 0);
+                ckBxFVQTGF.Checked = ckBxFVQTGF.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.QTGF) != 0);
+                ckbxFVOT.Checked = ckbxFVOT.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.OT) != 0);
+                ckbxFVSB.Checked = ckbxFVSB.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.SB) != 0);
+                ckBxFVNOL.Checked = ckBxFVNOL.Enabled && ((inSettings.FVTripRelay & (ushort)TRIP_RELAY_TYPE.NOL) != 0);
 
                 ckBxIC1.Checked = ckBxIC1.Enabled ? inSettings.IC1Enabled != 0 : false;
                 cBoxIC1pickup.SelectedIndex = ((inSettings.IC1Pickup == 0) || !ckBxIC1.Checked) ?

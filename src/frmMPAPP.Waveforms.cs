@@ -461,18 +461,18 @@ namespace AC_PRO_MP
                 this.inSettings.IC2Pickup = (ushort)this.getElementValue(xml, "IC2Pickup");
                 this.inSettings.IC2Enabled = (byte)this.getElementValue(xml, "IC2Enabled");
 
-                this.inSettings.FVTripRelay = (ushort)(this.getElementValue(xml, "FVLongTime") == 0 ? 0 : 1);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVShortTime") == 0 ? 0 : 2);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVInstant") == 0 ? 0 : 4);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVGroundFault") == 0 ? 0 : 8);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVQTInstant") == 0 ? 0 : 16);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVQTGroundFault") == 0 ? 0 : 32);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVCTTemperature") == 0 ? 0 : 64);
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVSluggishBreaker") == 0 ? 0 : 128);
+                this.inSettings.FVTripRelay = (ushort)(this.getElementValue(xml, "FVLongTime") == 0 ? 0 : TRIP_RELAY_TYPE.LT);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVShortTime") == 0 ? 0 : TRIP_RELAY_TYPE.ST);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVInstant") == 0 ? 0 : TRIP_RELAY_TYPE.I);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVGroundFault") == 0 ? 0 : TRIP_RELAY_TYPE.GF);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVQTInstant") == 0 ? 0 : TRIP_RELAY_TYPE.QTI);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVQTGroundFault") == 0 ? 0 : TRIP_RELAY_TYPE.QTGF);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVCTTemperature") == 0 ? 0 : TRIP_RELAY_TYPE.OT);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVSluggishBreaker") == 0 ? 0 : TRIP_RELAY_TYPE.SB);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIShortTime") == 0 ? 0 : 0x0800);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVZSIGroundFault") == 0 ? 0 : 0x1000);
 
-                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVNOLEnabled") == 0 ? 0 : 0x0100);
+                this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVNOLEnabled") == 0 ? 0 : TRIP_RELAY_TYPE.NOL);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVOverVoltage") == 0 ? 0 : 0x0200);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVUnderVoltage") == 0 ? 0 : 0x0400);
 
