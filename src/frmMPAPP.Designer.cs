@@ -64,7 +64,7 @@ namespace AC_PRO_MP
         private System.Windows.Forms.ToolStripMenuItem phaseColorsCanadaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem phaseColorsEUToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem contextToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem contentsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.GroupBox grpTripTallies;

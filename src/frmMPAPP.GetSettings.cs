@@ -63,18 +63,18 @@ namespace AC_PRO_MP
                 {
                     getSamples(Math.Min(8, (_tripHistory.Trips == null) ? 0 : _tripHistory.Trips.NumBuffers));
                 }
-                Dynamics frmDynamics = getDynamics();
+                Dynamics dynamics = getDynamics();
                 getSamplesRms();
                 displaySettings();
-                displayReadings(frmDynamics.Measures);
+                displayReadings(dynamics.Measures);
                 displayTripHistory();
-                displayAlarms(frmDynamics.RelAlarms);
+                displayAlarms(dynamics.RelAlarms);
                 // CTRating / 10 uses integer division, so 800 gives 80. The status bits come from
                 // the dynamics just read.
                 displayReadingsWaveforms((ushort)(inSettings.CTRating / 10),
-                    (frmDynamics.StatTU.Status & (uint)StatConfig.voltageMeasured) != 0, (frmDynamics.StatTU.Status & (uint)StatConfig.trip) == 0);
-                processStatus(frmDynamics.StatTU);
-                _dynamics = frmDynamics;
+                    (dynamics.StatTU.Status & (uint)StatConfig.voltageMeasured) != 0, (dynamics.StatTU.Status & (uint)StatConfig.trip) == 0);
+                processStatus(dynamics.StatTU);
+                _dynamics = dynamics;
 
                 timer1.Enabled = false;
             }

@@ -654,8 +654,8 @@ namespace AC_PRO_MP
             //EXTRA CONFIRMATION IS REQUIRED BEFORE ERASING LOG - NOT ON MANUAL
             if (MessageBox.Show("Trip history will be completely erased!", "InfoPro-MP-II", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
             {
-                MsgHdr stateQry = new MsgHdr((byte)MsgDescr.CLR_TRIP_HIST, 0);
-                SendMsg(stateQry);
+                MsgHdr clearTripHist = new MsgHdr((byte)MsgDescr.CLR_TRIP_HIST, 0);
+                SendMsg(clearTripHist);
                 CheckACK((ushort)(_msgSeq - 1), (byte)MsgDescr.CLR_TRIP_HIST);
                 // After clearing, the history is read back from the unit and redisplayed.
                 getTripHistory();
@@ -667,8 +667,8 @@ namespace AC_PRO_MP
             //EXTRA CONFIRMATION IS REQUIRED BEFORE REFRESHING READINGS - NOT ON MANUAL
             if (MessageBox.Show("Energy counters will be reset to 0s!", "InfoPro-MP-II", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
             {
-                MsgHdr stateQry = new MsgHdr((byte)MsgDescr.EN_RESET, 0);
-                SendMsg(stateQry);
+                MsgHdr resetEnergy = new MsgHdr((byte)MsgDescr.EN_RESET, 0);
+                SendMsg(resetEnergy);
                 CheckACK((ushort)(_msgSeq - 1), (byte)MsgDescr.EN_RESET);
                 // The fresh readings also replace _dynamics.Measures, so the waveform views show
                 // the reset counters.
@@ -683,8 +683,8 @@ namespace AC_PRO_MP
             //EXTRA CONFIRMATION IS REQUIRED BEFORE CLEARING ALARMS - NOT ON MANUAL
             if (MessageBox.Show("Alarms will be cleared!", "InfoPro-MP-II", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
             {
-                MsgHdr stateQry = new MsgHdr((byte)MsgDescr.FV_RESET, 0);
-                SendMsg(stateQry);
+                MsgHdr resetAlarms = new MsgHdr((byte)MsgDescr.FV_RESET, 0);
+                SendMsg(resetAlarms);
                 CheckACK((ushort)(_msgSeq - 1), (byte)MsgDescr.FV_RESET);
                 // The fresh alarms also replace _dynamics.RelAlarms, so the waveform views show
                 // the cleared state.

@@ -84,7 +84,7 @@ namespace AC_PRO_MP
 
         private bool getSampleGroup(int set, int seq)
         {
-            MsgRspSamples rsp = new MsgRspSamples();
+            MsgRspSamples rsp;
             Byte[] buffer = new Byte[Marshal.SizeOf(typeof(MsgRspSamples))];
             // Request next set of samples
             MsgGetSamples msg = new MsgGetSamples(new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_SAMPLES, 0), (byte)set, (byte)seq);
@@ -108,7 +108,7 @@ namespace AC_PRO_MP
 
         private bool getSampleRmsGroup(int group)
         {
-            MsgSamplesRMS rsp = new MsgSamplesRMS();
+            MsgSamplesRMS rsp;
             Byte[] buffer = new Byte[Marshal.SizeOf(typeof(MsgSamplesRMS))];
             // Request next set of samples
             MsgGetSamplesRMS msg = new MsgGetSamplesRMS(new MsgHdr((byte)GLOBALS.MSG_TYPE.MSG_TYPE_GET_SAMPLES_RMS, 0), (byte)group);

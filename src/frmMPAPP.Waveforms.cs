@@ -42,7 +42,7 @@ namespace AC_PRO_MP
                     partialScale[5] /= zoomF;
                 }
 
-                SolidBrush redBrush = new SolidBrush(Color.Black);
+                SolidBrush blackBrush = new SolidBrush(Color.Black);
                 Pen blackPen = new Pen(Color.Black, 1.0f);
                 blackPen.DashStyle = DashStyle.Solid;
 
@@ -92,7 +92,7 @@ namespace AC_PRO_MP
                         labelY -= labelSize.Height / 2f;
                     }
 
-                    g.DrawString(vString[i], f, redBrush, 60f - labelSize.Width - 2f, labelY);
+                    g.DrawString(vString[i], f, blackBrush, 60f - labelSize.Width - 2f, labelY);
                 }
 
                 blackPen.DashStyle = DashStyle.Solid;
@@ -175,7 +175,7 @@ namespace AC_PRO_MP
                         string label = time.Hour + ":" + time.Minute.ToString("D2") + ":" + time.Second.ToString("D2");
                         SizeF sizef = g.MeasureString(label, f);
 
-                        g.DrawString(label, f, redBrush, 60 - sizef.Width / 2, dims.Height - 30 + 6);
+                        g.DrawString(label, f, blackBrush, 60 - sizef.Width / 2, dims.Height - 30 + 6);
                     }
                     else if (i == 2 && tabControl.SelectedTab == tabTripHistory)
                     {
@@ -183,7 +183,7 @@ namespace AC_PRO_MP
                         string label = time.Hour + ":" + time.Minute.ToString("D2") + ":" + time.Second.ToString("D2");
                         SizeF sizef = g.MeasureString(label, f);
 
-                        g.DrawString(label, f, redBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
+                        g.DrawString(label, f, blackBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
                         g.DrawLine(blackPen, 60 + i * xunits * 63, 0, 60 + i * xunits * 63, dims.Height - 30);
                     }
 
@@ -193,7 +193,7 @@ namespace AC_PRO_MP
                         string label = (cycleTime > 0 ? "+" : "") + cycleTime.ToString("F2");
                         SizeF sizef = g.MeasureString(label, f);
 
-                        g.DrawString(label + "ms", f, redBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
+                        g.DrawString(label + "ms", f, blackBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
                     }
                     else if (i != 2 && tabControl.SelectedTab == tabTripHistory)
                     {
@@ -201,13 +201,13 @@ namespace AC_PRO_MP
                         string label = (cycleTime > 0 ? "+" : "") + cycleTime.ToString("F2");
                         SizeF sizef = g.MeasureString(label, f);
 
-                        g.DrawString(label + "ms", f, redBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
+                        g.DrawString(label + "ms", f, blackBrush, 60 + i * xunits * 63 - sizef.Width / 2, dims.Height - 30 + 6);
                     }
                 }
 
                 f.Dispose();
                 blackPen.Dispose();
-                redBrush.Dispose();
+                blackBrush.Dispose();
             }
             catch (Exception er)
             {
@@ -341,19 +341,19 @@ namespace AC_PRO_MP
                 }
                 _logWriter.log(wholeFile.ToString().Replace("\r\n", string.Empty).Replace(" ", string.Empty));
 
-                var galleryDefinition = wholeFile.Element("AC-PRO-MP-II");
-                if (galleryDefinition == null)
+                var root = wholeFile.Element("AC-PRO-MP-II");
+                if (root == null)
                 {
                     throw new Exception(String.Format("Invalid Settings File \"{0}\"", settingsFile));
                 }
 
-                var xml = galleryDefinition.Element("Settings");
+                var xml = root.Element("Settings");
                 if (xml == null)
                 {
                     throw new Exception(String.Format("Invalid Settings File \"{0}\"", settingsFile));
                 }
 
-                var hash64 = galleryDefinition.Element("Hash");
+                var hash64 = root.Element("Hash");
                 if (hash64 == null)
                 {
                     throw new Exception(String.Format("Invalid Settings File \"{0}\"", settingsFile));
@@ -374,7 +374,7 @@ namespace AC_PRO_MP
                 SwVer settingsVer = this._firmwareRevision;
 
                 //Check firmware revision
-                var value = galleryDefinition.Element("FirmwareRevision").Value;
+                var value = root.Element("FirmwareRevision").Value;
 
                 if (value != null && value.Length > 0)
                 {
@@ -403,14 +403,14 @@ namespace AC_PRO_MP
                     throw new Exception("Invalid Settings File (Firmware Revision)");
                 }
 
-                var value2 = galleryDefinition.Element("SerialNumber").Value;
+                var serialNumber = root.Element("SerialNumber").Value;
 
                 if (this._serialNumber != null && this._serialNumber.Length > 0 &&
-                    value2 != null && value2.Length > 0 &&
-                    value2 != this._serialNumber)
+                    serialNumber != null && serialNumber.Length > 0 &&
+                    serialNumber != this._serialNumber)
                 {
                     if (MessageBox.Show(string.Format("The Settings have been saved from the unit with serial number {0}\nDo you want to open the Settings for this unit?", 
-                                                        value2), "InfoPro-MP-II", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes)
+                                                        serialNumber), "InfoPro-MP-II", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes)
                     {
                         return;
                     }
@@ -476,7 +476,7 @@ namespace AC_PRO_MP
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVOverVoltage") == 0 ? 0 : 0x0200);
                 this.inSettings.FVTripRelay |= (ushort)(this.getElementValue(xml, "FVUnderVoltage") == 0 ? 0 : 0x0400);
 
-                var modbusSettings = galleryDefinition.Element("ModbusSettings");
+                var modbusSettings = root.Element("ModbusSettings");
                 if (modbusSettings != null)
                 {
                     this._modbusConfig.Enabled = (byte)this.getElementValue(modbusSettings, "ModbusEnabled");
